@@ -8,7 +8,7 @@ namespace Outlook
     /// A type-embedded COM interface; the GUID and DispId values must match the registered type
     /// library.
     /// </summary>
-    [ComImport, Guid("0006304B-0000-0000-C000-000000000046"), TypeIdentifier]
+    [ComImport, Guid("0006304B-0000-0000-C000-000000000046")]
     public interface AddressEntry
     {
         /// <summary>

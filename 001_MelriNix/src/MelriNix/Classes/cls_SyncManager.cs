@@ -1,5 +1,4 @@
 using MelriNix.Classes.Entity;
-using MelriNix.Comman;
 using System;
 using System.Collections;
 using System.Collections.Generic;

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using MelriNix.Classes.dbLayer;
 using System.Windows.Forms;
+using MelriNix.Windows.Forms.Components.Enumerations;
 using System.Data;
 using System.Xml;
 using MelriNix.Classes.Entity;

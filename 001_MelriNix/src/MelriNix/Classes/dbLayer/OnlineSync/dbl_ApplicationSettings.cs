@@ -1,7 +1,6 @@
 using System;
 using System.Data;
 using System.Collections;
-using MelriNix.Classes.Entity.OnlineSync;
 using MelriNix.Classes;
 using MelriNix.Classes.Entity;
 
