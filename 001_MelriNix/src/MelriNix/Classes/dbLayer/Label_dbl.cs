@@ -64,24 +64,24 @@ namespace MelriNix.Classes.dbLayer
                         using (System.Data.SQLite.SQLiteTransaction sqlTran = con.BeginTransaction())
                         {
                             //Label_Documents update
-                            cmd.CommandText = "UPDATE Label_Documents SET Path=Replace(path,@Path, @newPath) where Path like @PathLike";
-                            cmd.Parameters.Add(new System.Data.SQLite.SQLiteParameter("@PathLike", strPath.Trim() + "%"));
+                            cmd.CommandText = "UPDATE Label_Documents SET Path=Replace(path,@Path, @newPath) where Path=@Path or Path like @PathLike";
+                            cmd.Parameters.Add(new System.Data.SQLite.SQLiteParameter("@PathLike", strPath.Trim() + System.IO.Path.DirectorySeparatorChar + "%"));
                             cmd.Parameters.Add(new System.Data.SQLite.SQLiteParameter("@Path", strPath.Trim()));                            
                             cmd.Parameters.Add(new System.Data.SQLite.SQLiteParameter("@newPath", strNewPath.Trim()));
                             cmd.ExecuteNonQuery();
                             cmd.Parameters.Clear();
 
                             //Bookmarks_doc update
-                            cmd.CommandText = "UPDATE Bookmarks_doc SET Path=Replace(path,@Path, @newPath) where Path like @PathLike";
-                            cmd.Parameters.Add(new System.Data.SQLite.SQLiteParameter("@PathLike", strPath.Trim() + "%"));
+                            cmd.CommandText = "UPDATE Bookmarks_doc SET Path=Replace(path,@Path, @newPath) where Path=@Path or Path like @PathLike";
+                            cmd.Parameters.Add(new System.Data.SQLite.SQLiteParameter("@PathLike", strPath.Trim() + System.IO.Path.DirectorySeparatorChar + "%"));
                             cmd.Parameters.Add(new System.Data.SQLite.SQLiteParameter("@Path", strPath.Trim()));
                             cmd.Parameters.Add(new System.Data.SQLite.SQLiteParameter("@newPath", strNewPath.Trim()));
                             cmd.ExecuteNonQuery();
                             cmd.Parameters.Clear();
 
                             //Doc_Comments update
-                            cmd.CommandText = "UPDATE Doc_Comments SET Path=Replace(path,@Path, @newPath) where Path like @PathLike";
-                            cmd.Parameters.Add(new System.Data.SQLite.SQLiteParameter("@PathLike", strPath.Trim() + "%"));
+                            cmd.CommandText = "UPDATE Doc_Comments SET Path=Replace(path,@Path, @newPath) where Path=@Path or Path like @PathLike";
+                            cmd.Parameters.Add(new System.Data.SQLite.SQLiteParameter("@PathLike", strPath.Trim() + System.IO.Path.DirectorySeparatorChar + "%"));
                             cmd.Parameters.Add(new System.Data.SQLite.SQLiteParameter("@Path", strPath.Trim()));
                             cmd.Parameters.Add(new System.Data.SQLite.SQLiteParameter("@newPath", strNewPath.Trim()));
                             cmd.ExecuteNonQuery();
