@@ -139,11 +139,11 @@ namespace MelriNix.Classes.baLayer
                 return true;
             else
             {
-                // "0" is the root key; reaching it with no checked ancestor still returns true.
+                // "0" is the root key; reaching it with no checked ancestor returns false.
                 if (treeNode.Parent.Name != "0")
-                    IsParentChecked(treeNode.Parent);
+                    return IsParentChecked(treeNode.Parent);
                 else
-                    return true;
+                    return false;
             }
             return false;
         }
@@ -686,8 +686,9 @@ namespace MelriNix.Classes.baLayer
         #region Recursive Check and Update Check Functions
 
         /// <summary>
-        /// Applies the checked state to every descendant and mirrors it into IsSelected. Node names
-        /// must parse as integers.
+        /// Applies the checked state to every descendant and mirrors it into IsSelected: a checked
+        /// descendant goes along inside its checked ancestor (Indeterminate). Node names must parse
+        /// as integers.
         /// </summary>
         private void CheckAllChildNodes(TreeNode treeNode, bool nodeChecked, List<Label_Master> lst_Label_Master)
         {
@@ -697,7 +698,7 @@ namespace MelriNix.Classes.baLayer
                 if (node.Checked)
                 {
                     //update counts for labels
-                    List_Label_Master_Update_Selection(Convert.ToInt32(node.Name), lst_Label_Master, (int)CheckBoxState.Checked);
+                    List_Label_Master_Update_Selection(Convert.ToInt32(node.Name), lst_Label_Master, (int)CheckBoxState.Indeterminate);
                 }
                 else
                 {

@@ -1,5 +1,6 @@
 using System;
 using System.Linq;
+using MelriNix.Windows.Forms.Components.Enumerations;
 
 namespace MelriNix.Classes.dbLayer
 {
@@ -1090,7 +1091,7 @@ namespace MelriNix.Classes.dbLayer
             foreach (Classes.Entity.Label_Master labelmaster in lst_Label_Master.Where(X => X.P_Label_ID == Source_Label_ID))
             {
                 int Local_Dest_Label_ID;
-                if (labelmaster.IsSelected != 0)
+                if (labelmaster.IsSelected > (int)CheckBoxState.Unchecked)
                 {
                      Local_Dest_Label_ID = Label_Master_Insert_Update(cmd, labelmaster.Label_Name.ToString().Trim(), Destination_Label_ID);
                 }
@@ -1115,7 +1116,7 @@ namespace MelriNix.Classes.dbLayer
                         {
                             string cmdTxt = "";
                             int DestLocalLabel_ID = 0;
-                            int Selected = 1;
+                            int Selected = (int)CheckBoxState.Checked;
                             System.Collections.Generic.IEnumerable<Classes.Entity.Label_Master> lstT = lst_Label_Master.Where(p => p.IsSelected == Selected);
                             if (lstT.Count() == 0)
                             {
@@ -1240,7 +1241,7 @@ namespace MelriNix.Classes.dbLayer
                    
                 
                 int Local_Dest_Label_ID;
-                if (labelmaster.IsSelected != 0)
+                if (labelmaster.IsSelected > (int)CheckBoxState.Unchecked)
                 {
 
                     Local_Dest_Label_ID = Label_Master_Insert_Update(cmd, labelmaster.Label_Name.ToString().Trim(), Destination_Label_ID);                   
@@ -1272,7 +1273,7 @@ namespace MelriNix.Classes.dbLayer
                             {
                                 string cmdTxt = "";
                                 int DestLocalLabel_ID = 0;
-                                int Selected = 1;
+                                int Selected = (int)CheckBoxState.Checked;
                                 System.Collections.Generic.IEnumerable<Classes.Entity.Label_Master> lstT = lst_Label_Master.Where(p => p.IsSelected == Selected);
                                 if (lstT.Count() == 0)
                                 {
