@@ -59,5 +59,33 @@ namespace Taldalin.Tests.MelriNix
                 Assert.Equal(3, boxes.Texts.Count);
             }
         }
+
+        [Fact]
+        public void Detaching_across_a_network_asks_and_cancel_keeps_the_whole_batch()
+        {
+            string share = @"\\server\share\f.txt";
+            using (cls_Label labels = new cls_Label())
+            {
+                string work = labels.Label_Master_Insert("Work", 0).ToString();
+                labels.Attach_Personal_Label(work, share + "|1");
+                labels.Attach_Bookmarks(share + "|1");
+                ArrayList items = new ArrayList { "/docs/a.txt|1", share + "|1" };
+                labels.Attach_Personal_Label(new ArrayList { "/docs/a.txt|1" }, new ArrayList { work });
+
+                using (ModalBoxCloser boxes = new ModalBoxCloser("Cancel"))
+                {
+                    Assert.Equal(0, labels.Detach_Personal_Label(items, new ArrayList { work }));
+                    Assert.Equal(0, labels.Detach_Bookmarks(items));
+                    Assert.Equal(2, boxes.Texts.Count);
+                }
+                Assert.Equal(2, labels.Label_Documents_Display(work).Tables[0].Rows.Count);
+                using (new ModalBoxCloser("OK"))
+                {
+                    Assert.Equal(2, labels.Detach_Personal_Label(items, new ArrayList { work }));
+                    Assert.Equal(1, labels.Detach_Bookmarks(items));
+                }
+                Assert.Equal(0, labels.Bookmarks_Count());
+            }
+        }
     }
 }
