@@ -639,7 +639,7 @@ namespace MelriNix.Classes
                 }
                 else if (Directory.Exists(path))
                 {
-                    char[] charSeparators = new char[] { '\\' };
+                    char[] charSeparators = new char[] { '\\', Path.DirectorySeparatorChar };
                     string[] words = path.Split(charSeparators, StringSplitOptions.RemoveEmptyEntries);
                     if (words.Length == 1)
                         return true;

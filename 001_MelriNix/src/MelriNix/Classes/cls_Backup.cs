@@ -80,8 +80,16 @@ namespace MelriNix.Classes
                     strLocationTocopy = diLocalBackupLocationPath.FullName;
                 }
                 // The copy reads from the original source path, not from the trimmed local name,
-                // so the tree is mirrored under the destination built above.
-                ReadFiles(drBakupSourcelist["Source_Path"].ToString().Trim(), strLocationTocopy);
+                // so the tree is mirrored under the destination built above. A source that can't
+                // be read is recorded as an error of that source, and the next source is copied.
+                try
+                {
+                    ReadFiles(drBakupSourcelist["Source_Path"].ToString().Trim(), strLocationTocopy);
+                }
+                catch (Exception ex)
+                {
+                    Bakcup_Source_Error_Insert_Into_Database(drBakupSourcelist["ID"].ToString(), drBakupSourcelist["Source_Path"].ToString().Trim(), ex.Message);
+                }
 
             }
 
@@ -97,7 +105,7 @@ namespace MelriNix.Classes
         {
 
             // Copies recursively and overwrites existing files. Any exception from GetFiles,
-            // GetDirectories or CopyTo stops the whole backup run.
+            // GetDirectories or CopyTo stops the copy of this source.
             DirectoryInfo dir = new DirectoryInfo(path);
             foreach (FileInfo file in dir.GetFiles())
             {

@@ -440,8 +440,8 @@ WHEN 0 THEN 'No'
                 // Both statements bind the same @id. The first returns the error rows, and the
                 // second returns the job's source and destination paths.
                 string strSql = "select SLE.Error_Path as Path ,SLE.Error_msg as  'Error message',SLE.Date1 as 'Error date',SLE.ID   from Sync_List as SL right outer join " +
-                                 " Sync_List_Error as SLE on SLE.sync_list_id=SL.id where SL.id=@id" +
-                                 " select isnull(SourcePath,'') as SourcePath,isnull(DestnationPath,'')as DestnationPath from Sync_List where id=@id";
+                                 " Sync_List_Error as SLE on SLE.sync_list_id=SL.id where SL.id=@id;" +
+                                 " select ifnull(SourcePath,'') as SourcePath,ifnull(DestnationPath,'')as DestnationPath from Sync_List where id=@id";
                 return GetDataSet(strSql, "@id", ID);
             }
             catch (Exception ex)

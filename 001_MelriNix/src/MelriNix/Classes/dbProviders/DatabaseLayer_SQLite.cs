@@ -184,11 +184,30 @@ namespace MelriNix.Classes.dbProviders
                         da.MissingSchemaAction = MissingSchemaAction.AddWithKey;
                         da.Fill(myDataSet, tableName);
                         DataTable myTable = myDataSet.Tables[0];
-                        ArrayList rows = new ArrayList(myTable.Rows);
                         if (isInsert)
                         {
-                            rows.Add(myTable.NewRow());
+                            // The insert is written out from the select's columns: the command
+                            // builder makes none for a select that leaves out the table's key.
+                            using (SQLiteCommand insert = new SQLiteCommand(con))
+                            {
+                                ArrayList names = new ArrayList();
+                                ArrayList marks = new ArrayList();
+                                for (int i = 0; i <= objArrayList.Count - 1; i++)
+                                {
+                                    DataColumn column = myTable.Columns[autoNum == 0 ? i : i + 1];
+                                    if (!column.AutoIncrement)
+                                    {
+                                        names.Add(column.ColumnName);
+                                        marks.Add("@p" + i);
+                                        insert.Parameters.Add(new SQLiteParameter("@p" + i, objArrayList[i] ?? DBNull.Value));
+                                    }
+                                }
+                                insert.CommandText = "INSERT INTO " + tableName + " (" + string.Join(",", (string[])names.ToArray(typeof(string))) + ") VALUES (" + string.Join(",", (string[])marks.ToArray(typeof(string))) + ")";
+                                insert.ExecuteNonQuery();
+                            }
+                            return true;
                         }
+                        ArrayList rows = new ArrayList(myTable.Rows);
                         foreach (DataRow myDataRow in rows)
                         {
                             for (int i = 0; i <= objArrayList.Count - 1; i++)
@@ -198,10 +217,6 @@ namespace MelriNix.Classes.dbProviders
                                 {
                                     myDataRow[column] = objArrayList[i] ?? DBNull.Value;
                                 }
-                            }
-                            if (isInsert)
-                            {
-                                myTable.Rows.Add(myDataRow);
                             }
                         }
                         da.Update(myDataSet, tableName);
