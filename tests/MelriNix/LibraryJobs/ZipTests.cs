@@ -1,0 +1,46 @@
+using System.Collections;
+using System.IO;
+using MelriNix.Classes;
+using Xunit;
+
+namespace Taldalin.Tests.LibraryJobs
+{
+    public class ZipTests : LibraryJobTest
+    {
+        [Fact]
+        public void Create_Zip_and_Extract_ZipFile_carry_a_folder_tree()
+        {
+            string source = MakeFolder("Docs", "a.txt", "sub/b.txt");
+            string output = MakeFolder("Out", "Docs/old.txt", "broken.zip");
+            string zipFile = Path.Combine(output, "Docs.zip");
+            using (cls_Email zip = new cls_Email())
+            {
+                Assert.True(zip.Create_Zip(source, zipFile));
+                Assert.False(zip.isZipPassword(zipFile));
+                Assert.Equal(2, zip.Extract_ZipFile(zipFile, output, "", ""));
+                Assert.Equal(0, zip.Extract_ZipFile(Path.Combine(output, "broken.zip"), output, "", ""));
+            }
+            Assert.Equal(new[] { "a.txt", "sub" }, Names(Directory.GetFileSystemEntries(Path.Combine(output, "Docs"))));
+            Assert.Equal("b.txt", File.ReadAllText(Path.Combine(output, "Docs", "sub", "b.txt")));
+        }
+
+        [Fact]
+        public void Create_Zip_For_Email_locks_files_and_folders_with_the_password()
+        {
+            string source = MakeFolder("Docs", "a.txt", "Photos/p.png", "Photos/2024/q.png");
+            string output = MakeFolder("Out");
+            using (cls_Email zip = new cls_Email())
+            {
+                string name = zip.Create_Zip_For_Email(new ArrayList { Path.Combine(source, "Photos"), Path.Combine(source, "a.txt") }, output, "secret");
+                string zipFile = Path.Combine(output, name);
+                Assert.True(zip.isZipPassword(zipFile));
+                Assert.Equal(-1, zip.Extract_ZipFile(zipFile, output, "wrong", ""));
+                Assert.Equal(3, zip.Extract_ZipFile(zipFile, output, "secret", ""));
+                string unzipped = Path.Combine(output, Path.GetFileNameWithoutExtension(name));
+                Assert.Equal("q.png", File.ReadAllText(Path.Combine(unzipped, "Photos", "2024", "q.png")));
+                Assert.Equal("a.txt", File.ReadAllText(Path.Combine(unzipped, "a.txt")));
+                Assert.Equal("", zip.Create_Zip_For_Email(new ArrayList { Path.Combine(source, "Photos") }, output, ""));
+            }
+        }
+    }
+}
