@@ -69,7 +69,7 @@ namespace MelriNix.Example
                 Console.WriteLine("backup errors:");
                 Print(db.GetDataSet("Select Backup_SourceID, Error_Path, Error_msg from Backup_Source_Error"));
                 backup.DeleteBackup(backupRoot, 1, prefix);
-                Console.WriteLine("backups kept after pruning to 1: " + Directory.GetDirectories(backupRoot, prefix + "*").Length);
+                Console.WriteLine("backups kept after pruning (past 1, those older than 1 day go): " + Directory.GetDirectories(backupRoot, prefix + "*").Length);
             }
 
             Console.WriteLine("\n== 2. back up the application data" + (args.Length == 5 ? " and upload it to ftp://" + args[2] + "/taldalin" : ""));
