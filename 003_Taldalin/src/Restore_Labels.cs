@@ -1,4 +1,4 @@
-using Quatelix_Descriptor.Classes;
+using Taldalin;
 using MelriNix.Classes;
 using MelriNix.Classes.dbLayer;
 using MelriNix.Classes.Entity;

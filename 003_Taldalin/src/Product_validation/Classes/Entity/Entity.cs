@@ -144,4 +144,94 @@ namespace Taldalin.Product_validation.Classes.Entity
             }
         }
     }
+
+
+    /// <summary>
+    /// The stored licence record, read the way cls_Validation's Get*FromClient1 methods read it:
+    /// field 0 the last validation date, 1 payment status, 2 email, 3 registration code, 4 plan
+    /// ID, 5 valid-from, 6 valid-to. No row, or a row that does not decrypt, means no data.
+    /// </summary>
+    public class LicenceDetails_From_Client
+    {
+        System.Collections.ArrayList arrstatus = new System.Collections.ArrayList();
+
+        public LicenceDetails_From_Client()
+        {
+            try
+            {
+                using (MelriNix.Classes.dbLayer.Validation_dbl obj = new MelriNix.Classes.dbLayer.Validation_dbl())
+                {
+                    System.Data.DataSet ds = obj.Document_bookmarks_prd_Getdate();
+                    if (ds.Tables[0].Rows.Count > 0)
+                    {
+                        arrstatus.AddRange(obj.decryptQueryString(ds.Tables[0].Rows[0][0].ToString().Replace(" ", "+")).Split('|'));
+                        IsDataExist = true;
+                    }
+                }
+            }
+            catch
+            {
+                IsDataExist = false;
+            }
+            ValidationDate_FromClient = GetDate(0);
+            Payment_Status_FromClient = GetField(1);
+            EmailID_FromClient = GetField(2);
+            RegistrationCode_FromClient = GetField(3);
+            Product_Master_Pricing_Plan_ID_FromClient = GetField(4);
+            Valid_date_To_FromClient = GetDate(6);
+
+            int intPlan;
+            License_Type = int.TryParse(Product_Master_Pricing_Plan_ID_FromClient, out intPlan) ? intPlan : 0;
+
+            // Days to the valid-to date the service sent; a record without one (trial or free)
+            // counts from its last validation date over the trial period, and a paid record
+            // without one (lifetime) does not run out.
+            if (Valid_date_To_FromClient.HasValue)
+            {
+                License_Number_Of_Days_Left = (Valid_date_To_FromClient.Value.Date - DateTime.Now.Date).Days;
+            }
+            else if (Payment_Status_FromClient != "P" && ValidationDate_FromClient.HasValue)
+            {
+                License_Number_Of_Days_Left = Product_config.intTrailPreriod - (DateTime.Now.Date - ValidationDate_FromClient.Value.Date).Days;
+            }
+            else
+            {
+                License_Number_Of_Days_Left = int.MaxValue;
+            }
+            License_Exprired = IsDataExist && License_Number_Of_Days_Left < 0;
+        }
+
+        public bool IsDataExist { get; set; }
+        public bool License_Exprired { get; set; }
+        public int License_Type { get; set; }
+        public int License_Number_Of_Days_Left { get; set; }
+        public string Payment_Status_FromClient { get; set; }
+        public string Product_Master_Pricing_Plan_ID_FromClient { get; set; }
+        public string EmailID_FromClient { get; set; }
+        public string RegistrationCode_FromClient { get; set; }
+        public DateTime? ValidationDate_FromClient { get; set; }
+        public DateTime? Valid_date_To_FromClient { get; set; }
+
+        string GetField(int index)
+        {
+            try
+            {
+                return arrstatus[index].ToString().Trim();
+            }
+            catch
+            {
+                return "";
+            }
+        }
+
+        DateTime? GetDate(int index)
+        {
+            DateTime dt;
+            if (DateTime.TryParse(GetField(index), out dt))
+            {
+                return dt;
+            }
+            return null;
+        }
+    }
 }
