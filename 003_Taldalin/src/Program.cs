@@ -12,7 +12,7 @@ namespace Taldalin
     /// the schema update, the licence check (the activation dialog when it asks for one), then
     /// the main window.
     /// </summary>
-    static partial class Program
+    public static partial class Program
     {
         [STAThread]
         static void Main(string[] args)

@@ -215,7 +215,7 @@ namespace Taldalin.StartDialog
 
         private void Show_Error(Exception ex)
         {
-            Show_Message("The licence service could not be reached: " + Get_Message(ex));
+            Show_Message("Activation failed: " + Get_Message(ex));
         }
 
         private void Show_Message(string strMessage)

@@ -1240,7 +1240,7 @@ namespace MelriNix.Classes.dbLayer
                    
                 
                 int Local_Dest_Label_ID;
-                if (labelmaster.IsSelected != 0)
+                if (labelmaster.IsSelected > (int)MelriNix.Windows.Forms.Components.Enumerations.CheckBoxState.Unchecked)
                 {
 
                     Local_Dest_Label_ID = Label_Master_Insert_Update(cmd, labelmaster.Label_Name.ToString().Trim(), Destination_Label_ID);                   
@@ -1272,8 +1272,8 @@ namespace MelriNix.Classes.dbLayer
                             {
                                 string cmdTxt = "";
                                 int DestLocalLabel_ID = 0;
-                                int Selected = 1;
-                                System.Collections.Generic.IEnumerable<Classes.Entity.Label_Master> lstT = lst_Label_Master.Where(p => p.IsSelected == Selected);
+                                // IsSelected holds CheckBoxState (1 unticked, 2 and 3 ticked): the ticked labels whose parent is not ticked are the ones placed under the destination.
+                                System.Collections.Generic.IEnumerable<Classes.Entity.Label_Master> lstT = lst_Label_Master.Where(p => p.IsSelected > (int)MelriNix.Windows.Forms.Components.Enumerations.CheckBoxState.Unchecked && !lst_Label_Master.Any(q => q.Label_ID == p.P_Label_ID && q.IsSelected > (int)MelriNix.Windows.Forms.Components.Enumerations.CheckBoxState.Unchecked));
                                 if (lstT.Count() == 0)
                                 {
                                     Label_Master_Insert_Update_Recursiv_FromXML_Async(cmd, 0, Destination_Label_ID, lst_Label_Master, backgroundWorker);
