@@ -290,7 +290,7 @@ namespace Taldalin
                                     // only when the destination is the root; otherwise it
                                     // reappears through the destination's reload from the
                                     // database.
-                                    treeView1.Nodes.Remove(TNCopy_PasteSource);
+                                    TNCopy_PasteSource.Remove();
                                 }
                                 else
                                 {
@@ -318,7 +318,7 @@ namespace Taldalin
                                 {
                                     if (boolcut == true)
                                     {
-                                        treeView1.Nodes.Remove(TNCopy_PasteSource);
+                                        TNCopy_PasteSource.Remove();
                                     }
                                     GetFirstNode(treeView1.SelectedNode);
 
@@ -817,7 +817,7 @@ namespace Taldalin
                                 {
                                     tnup = treeView1.SelectedNode.Parent;
                                     tnup.Text = GetNodeText(tnup).Trim() + " (" + tnup.GetNodeCount(true).ToString() + ")";
-                                    treeView1.Nodes.Remove(treeView1.SelectedNode);
+                                    treeView1.SelectedNode.Remove();
                                     tnfinal = GetFirstNode(treeView1.SelectedNode);
                                     GetLables_inTree_single(Convert.ToInt32(tnfinal.Name.ToString().Trim()), tnfinal);
                                     // The root total is re-read from the database after the
@@ -826,7 +826,7 @@ namespace Taldalin
                                 }
                                 else
                                 {
-                                    treeView1.Nodes.Remove(treeView1.SelectedNode);
+                                    treeView1.SelectedNode.Remove();
                                     treeView1.Nodes[0].Text = "Labels (" + objLabel.Label_Master_Get_Total_Count().ToString() + ")";
                                 }
                             }

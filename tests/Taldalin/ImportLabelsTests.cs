@@ -134,18 +134,28 @@ namespace Taldalin.Tests.Taldalin
             dbTree.SelectedNode = added;
             Menu("deleteToolStripMenuItem");
             Assert.Equal(new[] { "Archive", "Notes" }, FormDriver.Label_Paths());
+            Assert.Null(added.TreeView);
             Assert.Single(driver.Messages);
         }
 
         [Fact]
-        public void Cuts_and_pastes_a_label_under_another()
+        public void Cuts_a_label_and_pastes_it_at_the_top()
         {
-            dbTree.SelectedNode = FormDriver.Find(dbTree, "Notes");
+            using (Label_dbl labels = new Label_dbl())
+            {
+                labels.Label_Master_Insert("Old", 1);
+            }
+            FormDriver.Call(screen, "lable_add_Load", screen, System.EventArgs.Empty);
+            TreeNode archive = FormDriver.Find(dbTree, "Archive");
+            archive.Expand();
+            dbTree.SelectedNode = FormDriver.Find(dbTree, "Old");
             Menu("cutToolStripMenuItem");
-            dbTree.SelectedNode = FormDriver.Find(dbTree, "Archive");
+            dbTree.SelectedNode = dbTree.Nodes[0];
             Menu("pasteToolStripMenuItem");
             Assert.Empty(driver.Messages);
-            Assert.Equal(new[] { "Archive", "Archive/Notes" }, FormDriver.Label_Paths());
+            Assert.Equal(new[] { "Archive", "Notes", "Old" }, FormDriver.Label_Paths());
+            Assert.Equal(0, archive.Nodes.Count);
+            Assert.Same(dbTree.Nodes[0], FormDriver.Find(dbTree, "Old").Parent);
         }
 
         [Fact]
