@@ -818,7 +818,7 @@ namespace Taldalin
                                     tnup = treeView1.SelectedNode.Parent;
                                     tnup.Text = GetNodeText(tnup).Trim() + " (" + tnup.GetNodeCount(true).ToString() + ")";
                                     treeView1.SelectedNode.Remove();
-                                    tnfinal = GetFirstNode(treeView1.SelectedNode);
+                                    tnfinal = GetFirstNode(tnup);
                                     GetLables_inTree_single(Convert.ToInt32(tnfinal.Name.ToString().Trim()), tnfinal);
                                     // The root total is re-read from the database after the
                                     // delete.
