@@ -24,11 +24,12 @@ namespace Taldalin
         }
 
         /// <summary>
-        /// Begins a drag with image i of the list; false when there is no list or a drag is under way.
+        /// Begins a drag with image iTrack of the list, in place of any drag left unended; false
+        /// when there is no list or no such image.
         /// </summary>
         public static bool ImageList_BeginDrag(IntPtr himlTrack, int iTrack, int dxHotspot, int dyHotspot)
         {
-            if (himlTrack == IntPtr.Zero || iTrack < 0 || IsDragging)
+            if (himlTrack == IntPtr.Zero || iTrack < 0)
             {
                 return false;
             }
