@@ -98,7 +98,7 @@ namespace Taldalin
                     foreach (string strItem in arrItems)
                     {
                         string strPath = Functions.Get_path_OR_EntryID(strItem);
-                        string strName = arrItems.Count == 1 ? lblItem.Text : (Functions.Get_Item_Type_ID(strItem) == "3" ? "E-mail" : Path.GetFileName(strPath.TrimEnd('\\', '/')));
+                        string strName = Functions.Get_Item_Type_ID(strItem) != "3" ? Path.GetFileName(strPath.TrimEnd('\\', '/')) : (arrItems.Count == 1 ? lblItem.Text : "E-mail");
                         DataSet ds = objLabel.Commenct_Dispaly(strPath);
                         DataView dv = ds.Tables[0].DefaultView;
                         dv.Sort = "ID DESC";

@@ -68,5 +68,28 @@ namespace Taldalin.Tests.Dialogs
                 Assert.Equal(Path.Combine(photos, "y.jpg"), labels.Label_Documents_Display(photosId.ToString()).Tables[0].Rows[0]["Path"]);
             }
         }
+
+        [Fact]
+        public void Extract_synced_tags_reads_the_sync_file_of_the_picked_folder()
+        {
+            string source = Path.GetDirectoryName(NewFile("src/a.txt"));
+            string copy = Path.GetDirectoryName(NewFile("copy/a.txt"));
+            using (cls_Label labels = new cls_Label())
+            {
+                labels.Attach_Personal_Comments(new ArrayList { Path.Combine(source, "a.txt") + "|1" }, "hello");
+            }
+            using (cls_SyncManager sync = new cls_SyncManager())
+            {
+                sync.Sync_Descriptors_Generate_XML_On_Desctination(source, copy + Path.DirectorySeparatorChar, true, true, true);
+            }
+
+            Assert.True(Context_Menu_Commands.Run_Command("Extract_synced_tags", Picked("Extract_synced_tags", copy)));
+
+            using (cls_Label labels = new cls_Label())
+            {
+                Assert.Equal("hello", labels.Commenct_Dispaly(Path.Combine(copy, "a.txt")).Tables[0].Rows[0]["Comments"]);
+            }
+            Assert.Equal(new[] { "Tags extracted in 1 folder(s)" }, Messages);
+        }
     }
 }
