@@ -71,7 +71,9 @@ namespace Taldalin
 
         /// <summary>
         /// Gives each changed label, and the labels above it, its new "Name (Count1, Count2)" text
-        /// in the caller's trees, the way the advanced search writes its label counts.
+        /// in the caller's label tree, the way the advanced search writes its label counts. No
+        /// label is made or removed here, so the search tree and the counters keep their content
+        /// and are only redrawn.
         /// </summary>
         private void Refresh_Caller(ArrayList arrLabels)
         {
@@ -79,17 +81,13 @@ namespace Taldalin
             {
                 return;
             }
-            using (cls_Label objLabel = new cls_Label())
+            if (tv_Labels != null)
             {
-                foreach (TreeView tv in new TreeView[] { tv_Labels, tv_treeViewSeachLabels })
+                using (cls_Label objLabel = new cls_Label())
                 {
-                    if (tv == null)
-                    {
-                        continue;
-                    }
                     foreach (string strLabelID in arrLabels)
                     {
-                        TreeNode[] found = tv.Nodes.Find(strLabelID, true);
+                        TreeNode[] found = tv_Labels.Nodes.Find(strLabelID, true);
                         for (TreeNode tn = (found.Length > 0 ? found[0] : null); tn != null; tn = tn.Parent)
                         {
                             DataSet ds = objLabel.Label_Master_Get_tree_For_Left(tn.Name, "C");
@@ -101,16 +99,14 @@ namespace Taldalin
                             ds.Dispose();
                         }
                     }
-                    tv.Refresh();
                 }
             }
-            if (btnViewOption != null)
+            foreach (Control ctl in new Control[] { tv_Labels, tv_treeViewSeachLabels, btnViewOption, lnkSearchBylabels })
             {
-                btnViewOption.Refresh();
-            }
-            if (lnkSearchBylabels != null)
-            {
-                lnkSearchBylabels.Refresh();
+                if (ctl != null)
+                {
+                    ctl.Refresh();
+                }
             }
         }
 
