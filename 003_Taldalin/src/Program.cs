@@ -12,7 +12,7 @@ namespace Taldalin
     /// the schema update, the licence check (the activation dialog when it asks for one), then
     /// the main window.
     /// </summary>
-    public static partial class Program
+    public static class Program
     {
         [STAThread]
         static void Main(string[] args)
@@ -43,12 +43,8 @@ namespace Taldalin
                 }
             }
 
-            bool IsHandled = false;
-            if (Global_val.Command != "")
-            {
-                Open_Command_Dialog(Global_val.Command, ref IsHandled);
-            }
-            if (IsHandled)
+            // A context-menu verb opens its dialog instead of the main window.
+            if (Context_Menu_Commands.Run_Command(Global_val.Command, Global_val.arrSelectedFilesAndFolders(Global_val.Command)))
             {
                 return;
             }
@@ -97,12 +93,5 @@ namespace Taldalin
                 throw ex;
             }
         }
-
-        /// <summary>
-        /// Hook for the context-menu verbs: the dialogs' issue implements this partial method (in a
-        /// file of its own) to open the verb's dialog on Global_val.arrSelectedFilesAndFolders(strCommand)
-        /// and sets IsHandled when the main window is not to open.
-        /// </summary>
-        static partial void Open_Command_Dialog(string strCommand, ref bool IsHandled);
     }
 }
