@@ -2,8 +2,7 @@ using System;
 using System.Windows.Forms;
 using AddinExpress.MSO;
 using System.Collections;
-using Quatelix_Descriptor;
-using Quatelix_Descriptor.Classes;
+using Taldalin;
 using MelriNix.Classes;
 using MelriNix.Classes.dbLayer;
 
@@ -19,14 +18,13 @@ namespace MelmeLin
         {
             try
             {
-                cls_Descriptor clsDes = new cls_Descriptor();
+                cls_Label clsDes = new cls_Label();
 
                 // Network paths are refused here before any bookmark is attached; the label and
                 // comment methods make no such check.
                 if (clsDes.IsNetworkPath_Manage_file(strPath))
                 {
-                    MessageBox.Show("This action is allowed across a network only in the enterprise version");
-                    return;
+                    throw new Exception(Functions.Msg_NetworkNotAllowd);
                 }
 
                 clsDes.Attach_Bookmarks(strPath, intItemType.ToString(), OutLookFolderEntryID, OutLookFolderStoreID);
@@ -43,7 +41,7 @@ namespace MelmeLin
         {
             try
             {
-                cls_Descriptor objLabel = new cls_Descriptor();
+                cls_Label objLabel = new cls_Label();
                 objLabel.DoBookmark_OutLook(arrPathAndType);
             }
             catch (Exception Exc)

@@ -4,7 +4,7 @@ using System;
 
 namespace Outlook
 {
-    public class Application
+    public partial class Application
     {
         private readonly NameSpace session = new NameSpace();
 

@@ -466,7 +466,7 @@ namespace MelriNix.Classes
         {
             string local_path = "";
             local_path = MapPath.GetNetworkPath(strPath.Trim()).Trim();
-            if (Path.GetPathRoot(local_path).StartsWith(@"\\"))
+            if (local_path.StartsWith(@"\\"))
             {
                 if (local_path.ToLower().StartsWith(@"\\" + Environment.MachineName.ToLower()))
                 {
