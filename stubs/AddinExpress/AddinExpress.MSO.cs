@@ -80,6 +80,7 @@ namespace AddinExpress.MSO
         {
         }
 
+        /// <summary>COM registration (regasm) is Windows-only; here the host creates the module itself.</summary>
         public static void ADXRegister(Type t)
         {
         }
