@@ -3,6 +3,7 @@ using System.Collections;
 using System.Data;
 using System.IO;
 using System.Linq;
+using System.Windows.Forms;
 using MelriNix.Classes;
 using MelriNix.Classes.dbLayer;
 using Xunit;
@@ -42,6 +43,13 @@ namespace Taldalin.Tests.MelmeLin
             return mail.EntryID + "|3|" + folder.EntryID + "|" + folder.StoreID;
         }
 
+        /// <summary>Ticks the first label of the dialog's tree and presses Attach, as the user does.</summary>
+        private static void Attach_Ticked_Label(lable_add dialog)
+        {
+            ((TreeView)dialog.Controls.Find("treeView1", true)[0]).Nodes[0].Checked = true;
+            ((Button)dialog.Controls.Find("btnAttach", true)[0]).PerformClick();
+        }
+
         [Fact]
         public void Label_opens_lable_add_with_the_saved_file_the_open_mail_or_the_selected_mails()
         {
@@ -49,7 +57,10 @@ namespace Taldalin.Tests.MelmeLin
             Outlook.MAPIFolder inbox = new Outlook.MAPIFolder("Inbox");
             Outlook.MailItem invoice = new Outlook.MailItem("Invoice", "due");
             Outlook.MailItem offer = new Outlook.MailItem("Offer", "new");
-            ArrayList items = new ArrayList();
+            using (cls_Label labels = new cls_Label())
+            {
+                labels.Label_Master_Insert("Work", 0);
+            }
 
             Word.Application word = new Word.Application();
             word.Open(report);
@@ -57,7 +68,7 @@ namespace Taldalin.Tests.MelmeLin
             {
                 host.Click("adxCommandBarButton1");
                 Assert.Equal(new[] { report + "|1||" }, host.OpenForm<lable_add>().arrAttachmentFiles.Cast<string>());
-                items.AddRange(host.OpenForm<lable_add>().arrAttachmentFiles);
+                Attach_Ticked_Label(host.OpenForm<lable_add>());
             }
             // In Outlook the ribbon's Label goes to the open mail's handler.
             using (AddinHost host = new AddinHost(Outlook_with("inspector", inbox, invoice)))
@@ -69,15 +80,8 @@ namespace Taldalin.Tests.MelmeLin
             {
                 host.Click("adxCommandBarButton7");
                 Assert.Equal(new[] { Item(invoice, inbox), Item(offer, inbox) }, host.OpenForm<lable_add>().arrAttachmentFiles.Cast<string>());
-                items.AddRange(host.OpenForm<lable_add>().arrAttachmentFiles);
+                Attach_Ticked_Label(host.OpenForm<lable_add>());
                 Assert.Empty(host.Messages);
-            }
-
-            // What the dialog stores for those items when a label is attached.
-            using (cls_Label labels = new cls_Label())
-            {
-                int work = labels.Label_Master_Insert("Work", 0);
-                labels.Attach_Personal_Label(items, new ArrayList { work.ToString() });
             }
             DataTable rows = AddinHost.Rows("SELECT Path, Doc_Type_ID, OutlookFolderEntryID, OutlookFolderStoreID FROM Label_Documents ORDER BY ID");
             Assert.Equal(new[] { report + "|1||", Item(invoice, inbox), Item(offer, inbox) },
@@ -157,14 +161,10 @@ namespace Taldalin.Tests.MelmeLin
             using (AddinHost host = new AddinHost(Outlook_with("explorer", inbox, invoice, offer)))
             {
                 host.Click("adxCommandBarButton9");
-                ArrayList mails = host.OpenForm<Document_Comments>().arlistFiles_Folder_Email;
-                Assert.Equal(new[] { Item(invoice, inbox), Item(offer, inbox) }, mails.Cast<string>());
-
-                // What the dialog stores for those mails when a comment is written.
-                using (cls_Label comments = new cls_Label())
-                {
-                    comments.Attach_Personal_Comments(mails, "Paid on Monday");
-                }
+                Document_Comments dialog = host.OpenForm<Document_Comments>();
+                Assert.Equal(new[] { Item(invoice, inbox), Item(offer, inbox) }, dialog.arlistFiles_Folder_Email.Cast<string>());
+                dialog.Controls.Find("txtComments", true)[0].Text = "Paid on Monday";
+                ((Button)dialog.Controls.Find("btnSave", true)[0]).PerformClick();
             }
             DataTable rows = AddinHost.Rows("SELECT Path, Comments, OutlookFolderEntryID FROM Doc_Comments ORDER BY ID");
             Assert.Equal(new[] { invoice.EntryID + "|Paid on Monday|" + inbox.EntryID, offer.EntryID + "|Paid on Monday|" + inbox.EntryID },
