@@ -31,8 +31,8 @@ namespace Taldalin.Tests.MelriNix
                 string label = labels.Label_Master_Insert("Work", 0).ToString();
                 Tag(labels, label, old + "|1");
 
-                string renamed = Path.Combine(TempFolder, "final.txt");
-                File.Move(old, renamed);
+                string renamed = labels.RenameFile(old, "final");
+                Assert.Equal(Path.Combine(TempFolder, "final.txt"), renamed);
                 labels.Update_path_FromDatabase(old, renamed);
                 Assert.Equal(0, Rows(labels, old));
                 Assert.Equal(3, Rows(labels, renamed));
