@@ -3,7 +3,6 @@ using System.Collections;
 using System.IO;
 using System.Text.RegularExpressions;
 using System.Windows.Forms;
-using Outlook = Microsoft.Office.Interop.Outlook;
 
 namespace Taldalin
 {

@@ -3,7 +3,6 @@ using System.IO;
 using System.Data;
 
 using Taldalin.Properties;
-using Outlook = Microsoft.Office.Interop.Outlook;
 using Microsoft.Win32;
 using System.Windows.Forms;
 using LogicNP.ShellObjects;
@@ -16,7 +15,6 @@ using MelriNix.Classes;
 using System.Linq;
 
 using System.Management;
-using Taldalin.Classes;
 
 namespace Taldalin
 {

@@ -1,5 +1,3 @@
-using Excel = Microsoft.Office.Interop.Excel;
-using Outlook = Microsoft.Office.Interop.Outlook;
 using System;
 using System.Collections.Generic;
 using System.Drawing;
@@ -555,7 +553,7 @@ namespace Taldalin
                                 }
                                 catch
                                 {
-                                    confOlFolder = NS.GetDefaultFolder(Microsoft.Office.Interop.Outlook.OlDefaultFolders.olFolderInbox);
+                                    confOlFolder = NS.GetDefaultFolder(Outlook.OlDefaultFolders.olFolderInbox);
                                 }
 
                                 Outlook.MailItem realmailItem1 = (Outlook.MailItem)artitem.GetNamespace("MAPI").GetItemFromID(dr["path"].ToString().Trim(), confOlFolder.StoreID);

@@ -4,16 +4,9 @@ using System.Security;
 using System.Security.Permissions;
 using LogicNP;
 using System.Management;
-using Taldalin.Library;
-using Pabo.Calendars;
-using ShellApp;
-using Quatelix_Descriptor;
-using Quatelix_Explorer;
-using LogicNP.FolderView;
 using System.Data.SQLite;
 using System.Linq.Expressions;    
 using MelriNix;
-using ShellBrowser;
 
 namespace Taldalin
 {

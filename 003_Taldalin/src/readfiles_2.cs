@@ -7,21 +7,14 @@ namespace Taldalin
 	using System.Windows.Forms;
 	using System.Data;
     using System.Linq;
-    using Taldalin.StartDialog;
     using System.Threading;
-    using Quatelix_RTEdit;
     using System.Configuration.Install;
-    using Outlook = Microsoft.Office.Interop.Outlook;
     using MelriNix.Classes;
-    using Application = Microsoft.Office.Interop.Outlook.Application;
     using DataTable = System.Data.DataTable;
     using Hashtable = System.Collections.Hashtable;
-    using Workbook = Microsoft.Office.Interop.Excel.Workbook;
     using Drawing = System.Drawing;
     using System.Collections.Generic;
     using MelriNix.Classes.dbLayer;
-    using Excel = Microsoft.Office.Interop.Excel;
-    using LogicNP.Descriptor;
     using System.Security.Policy;
 
     #endregion
