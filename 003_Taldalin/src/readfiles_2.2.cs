@@ -411,10 +411,9 @@ namespace Taldalin
 											this.intresultcounter = 0;
 											num = 0;
 											this.intsearchcounter = array.Length;
-											// The path is upper-cased before opening, which
-											// reaches the same file on a case-insensitive Windows
-											// file system.
-											if (this.SearchInFiles(fileInfo.FullName.ToUpper(), strKeyword, KeywordOR))
+											// The file is opened by its own path: an upper-cased
+											// one is not found on a case-sensitive file system.
+											if (this.SearchInFiles(fileInfo.FullName, strKeyword, KeywordOR))
 											{
 												this.intresultcounter = 1;
 												num = array.Length;

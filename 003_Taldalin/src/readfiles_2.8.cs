@@ -446,12 +446,14 @@ namespace Taldalin
         {
             foreach (int id in (ArrayList)e.Argument)
             {
-                if (backgroundworker_ChildCount.CancellationPending)
+                if (backgroundworker_ChildCount.CancellationPending || this.IsDisposed || !this.IsHandleCreated)
                 {
                     e.Cancel = true;
                     return;
                 }
-                GetLables_ChildDocCount(id);
+                // The count is written into the tree on the thread that owns it.
+                int label_id = id;
+                tv_labels.Invoke(new MethodInvoker(delegate { GetLables_ChildDocCount(label_id); }));
             }
         }
 

@@ -699,13 +699,13 @@ namespace MelriNix.Classes
             try
             {
 
-                Type AppType = Type.GetTypeFromCLSID(new Guid("0006F03A-0000-0000-C000-000000000046"));
+                Type AppType = typeof(Outlook.Application);
                 if (AppType == null)
                 {
                     return false;
                 }
 
-                Marshal.ReleaseComObject(Activator.CreateInstance(AppType));
+                Activator.CreateInstance(AppType);
                 return true;
 
             }

@@ -12,19 +12,30 @@ namespace MelriNix.Classes
     /// </summary>
     public class cls_Manage_files : MiddleTire
     {
-        /// <summary>The wildcard patterns of the chosen file-type groups ("Image", "Video", ...).</summary>
+        /// <summary>
+        /// The wildcard patterns of the chosen file-type groups ("Image", "Video", ...), joined with
+        /// ',', from File_Extension_list.xml beside the program.
+        /// </summary>
         public string GetSelected_FileExtention(ArrayList arrfileType)
         {
+            DataSet dsFile_Extension_list = new DataSet();
             try
             {
-                using (cls_Label objLabel = new cls_Label())
+                dsFile_Extension_list.ReadXml(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "File_Extension_list.xml"));
+                string strType = "";
+                foreach (string strFileType in arrfileType)
                 {
-                    return objLabel.GetSelected_FileExtention(arrfileType);
+                    strType = strType + "," + dsFile_Extension_list.Tables[0].Rows[0][strFileType].ToString();
                 }
+                return strType.TrimStart(',').Trim();
             }
             catch (Exception ex)
             {
                 throw ex;
+            }
+            finally
+            {
+                dsFile_Extension_list.Dispose();
             }
         }
 
