@@ -1019,13 +1019,14 @@ namespace Taldalin
 
         /// <summary>
         /// Filters the label, comment and bookmark rows of the search (ds_Comment_Label) by the
-        /// other criteria and lists those that pass.
+        /// other criteria and lists those that pass. Document_Search has already applied the label
+        /// rule (AND/OR) in its query and returns no per-label rows, so it is not applied again.
         /// </summary>
         private void FilterBY_Other_Than_Database(DataSet ds, string strKeyword, bool KeywordOR, bool IsSearchInContent, bool boolSearchinFileName, int intFileSizeType, decimal intFileSize, int intFileDtType, DateTime DTFileDtFrom, DateTime DTFileDtTo, bool IsSearchInOutlook, string mailFolder)
         {
             ds_Comment_Label = ds;
             SearchInComment_LabelDetails(strKeyword, intFileSizeType, intFileSize, intFileDtType, DTFileDtFrom, DTFileDtTo, "", IsSearchInContent, strKeyword, boolSearchinFileName, IsSearchInOutlook, strKeyword,
-                radioOR.Checked, chkSearchInComments.Checked ? 1 : 0, IsSearchInOutlook, KeywordOR, mailFolder, chkBookmarkSearch.Checked);
+                true, chkSearchInComments.Checked ? 1 : 0, IsSearchInOutlook, KeywordOR, mailFolder, chkBookmarkSearch.Checked);
         }
 
         /// <summary>The date filter of a mail folder: Sent Items and Drafts go by CreationTime.</summary>

@@ -103,7 +103,7 @@ namespace Taldalin.Tests.Readfiles
         }
 
         [Fact]
-        public void Labels_with_and_or_and_bookmarks_select_the_items()
+        public void Labels_with_and_or_bookmarks_and_comments_select_the_items()
         {
             string a = MakeFile("a.txt", "a");
             string b = MakeFile("b.txt", "b");
@@ -133,6 +133,16 @@ namespace Taldalin.Tests.Readfiles
             Control<CheckBox>("chkBookmarkSearch").Checked = true;
             Click("cmdListFilesInFolder_Click");
             Assert.Equal(new[] { a }, Listed().ToArray());
+
+            using (cls_Label labels = new cls_Label())
+            {
+                labels.Attach_Personal_Comments(new ArrayList { b + "|1" }, "pay the invoice soon");
+            }
+            Control<CheckBox>("chkBookmarkSearch").Checked = false;
+            Control<CheckBox>("chkSearchInComments").Checked = true;
+            Control<TextBox>("txtKeyword").Text = "invoice";
+            Click("cmdListFilesInFolder_Click");
+            Assert.Equal(new[] { b }, Listed().ToArray());
         }
 
         [Fact]
