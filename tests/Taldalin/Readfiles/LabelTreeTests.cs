@@ -87,7 +87,7 @@ namespace Taldalin.Tests.Readfiles
             Click("tv_labels_DoubleClick");
 
             Assert.Equal(new[] { file, folder }.OrderBy(p => p), Listed().OrderBy(p => p));
-            Assert.Contains(Messages, m => m.Contains("gone.txt") || m.StartsWith("Path"));
+            Assert.Contains(Messages, m => m.StartsWith("Path_monitor"));
             Assert.Equal("Tax", Get<ToolStripLabel>("toolStriplblTitle").Text);
         }
     }

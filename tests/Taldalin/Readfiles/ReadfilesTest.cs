@@ -50,9 +50,8 @@ namespace Taldalin.Tests.Readfiles
                 }
                 // Mono draws a message box's text itself; it keeps it in a field.
                 FieldInfo message = f.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic);
-                string text = message != null ? (string)message.GetValue(f)
-                    : string.Join(" ", f.Controls.Cast<Control>().Select(c => c.Text).Where(t => t != "").ToArray());
-                Messages.Add(f.Text + ": " + text);
+                string text = message != null ? (string)message.GetValue(f) : Texts(f);
+                Messages.Add(f.GetType().Name + ": " + text);
                 Button button = f.Controls.OfType<Button>().FirstOrDefault(b => b.Text.Replace("&", "") == Answer);
                 if (button != null)
                 {
@@ -63,6 +62,11 @@ namespace Taldalin.Tests.Readfiles
                     f.Close();
                 }
             }
+        }
+
+        private static string Texts(Control parent)
+        {
+            return string.Join(" ", parent.Controls.Cast<Control>().Select(c => (c.Text + " " + Texts(c)).Trim()).Where(t => t != "").ToArray());
         }
 
         /// <summary>Lets the window handle its messages until every background worker is done.</summary>

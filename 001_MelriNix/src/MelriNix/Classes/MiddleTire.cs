@@ -319,7 +319,7 @@ namespace MelriNix.Classes
                 {
                     str_file_name = System.IO.Path.GetFileNameWithoutExtension(newFileName) + fileExtension_new;
                 }
-                str_Result = strpath.Substring(0, strpath.LastIndexOf("\\")) + "\\" + str_file_name;
+                str_Result = System.IO.Path.Combine(System.IO.Path.GetDirectoryName(strpath), str_file_name);
                 fi.MoveTo(str_Result);
 
                 return str_Result;
