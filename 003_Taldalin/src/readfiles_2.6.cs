@@ -663,7 +663,7 @@ namespace Taldalin
 
         private void zIPUnzipToolStripMenuItem_Click(object sender, EventArgs e)
         {
-
+            try { Zip_Unzip_Selected(); } catch (Exception ex) { MessageBox.Show(ex.Message); }
         }
 
         /// <summary>

@@ -27,6 +27,7 @@ namespace Taldalin.Tests.Readfiles
             Files = Path.Combine(TempFolder, "files");
             Directory.CreateDirectory(Files);
             Environment.SetEnvironmentVariable("XDG_DATA_HOME", Path.Combine(TempFolder, "share"));
+            Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", Path.Combine(TempFolder, "config"));
             closer.Interval = 50;
             closer.Tick += Close_Modal_Windows;
             closer.Start();
