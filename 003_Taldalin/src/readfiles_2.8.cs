@@ -266,6 +266,10 @@ namespace Taldalin
                 {
                     objicons.Dispose();
                 }
+                if (objSpeech != null)
+                {
+                    objSpeech.Dispose();
+                }
             }
             base.Dispose(disposing);
         }

@@ -343,7 +343,8 @@ namespace Taldalin
                     return;
                 }
                 Ensure_Summary_Table();
-                using (SQLiteConnection con = new SQLiteConnection(new cls_Manage_files().strCon))
+                using (cls_Manage_files objManageFile = new cls_Manage_files())
+                using (SQLiteConnection con = new SQLiteConnection(objManageFile.strCon))
                 {
                     con.Open();
                     using (SQLiteCommand cmd = new SQLiteCommand("DELETE FROM LocalDoc_Files_AI_Summary WHERE Path=@Path", con))
@@ -352,7 +353,7 @@ namespace Taldalin
                         cmd.ExecuteNonQuery();
                         cmd.CommandText = "INSERT INTO LocalDoc_Files_AI_Summary (Path, AI_Generated_Summary, UserID, Generated_Date) VALUES (@Path, @Summary, @UserID, @Date)";
                         cmd.Parameters.Add(new SQLiteParameter("@Summary", strSummary));
-                        cmd.Parameters.Add(new SQLiteParameter("@UserID", new cls_Manage_files().userID));
+                        cmd.Parameters.Add(new SQLiteParameter("@UserID", objManageFile.userID));
                         cmd.Parameters.Add(new SQLiteParameter("@Date", DateTime.Now));
                         cmd.ExecuteNonQuery();
                     }
