@@ -128,5 +128,19 @@ namespace Taldalin.Tests.Readfiles
             Call("btnBookmarks_DragDrop", Form, new DragEventArgs(new DataObject(DataFormats.FileDrop, new[] { a }), 0, 0, 0, DragDropEffects.Move, DragDropEffects.Move));
             Assert.Equal("Bookmark(1)", Get<Button>("btnBookmarks").Text);
         }
+    
+        [Fact]
+        public void Copy_and_cut_put_the_selected_files_on_the_clipboard()
+        {
+            string a = MakeFile("a.txt", "a");
+            Open();
+            ListFolder();
+            Select("a.txt");
+            Click("copyToolStripMenuItem_Click");
+            Assert.Equal(new[] { a }, (string[])Clipboard.GetDataObject().GetData(DataFormats.FileDrop));
+            Click("cutToolStripMenuItem_Click");
+            MemoryStream effect = (MemoryStream)Clipboard.GetDataObject().GetData("Preferred DropEffect");
+            Assert.Equal((int)DragDropEffects.Move, BitConverter.ToInt32(effect.ToArray(), 0));
+        }
     }
 }
