@@ -26,7 +26,7 @@ namespace Outlook
     }
 
     /// <summary>One Outlook runs per user: every Application sees the same session.</summary>
-    public class Application : _Application
+    public partial class Application : _Application
     {
         private static readonly NameSpace session = new NameSpace();
 
@@ -167,7 +167,7 @@ namespace Outlook
         }
     }
 
-    public class MAPIFolder
+    public partial class MAPIFolder
     {
         private readonly Folders folders;
         private readonly Items items = new Items();
@@ -282,7 +282,7 @@ namespace Outlook
         void Display(object modal);
     }
 
-    public class MailItem : _MailItem
+    public partial class MailItem : _MailItem
     {
         public MailItem()
         {
