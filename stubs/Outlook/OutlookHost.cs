@@ -1,24 +1,13 @@
 // Stand-in for the part of Outlook's object model (the Outlook interop) that the Office add-in
 // MelmeLin reads in its host: the main window (Explorer) with its folder and selected mails, and an
 // open mail window (Inspector). Outlook itself can't be had here; whoever plays the host makes the
-// folder and mails, shows the folder, selects mails or opens one. Entry IDs are made as the store
-// makes them: a new unique hex string per folder and mail; the store ID is that of the user's store.
+// folder and mails, shows the folder, selects mails or opens one.
 using System;
 using System.Collections;
-using System.Text;
 
 namespace Outlook
 {
-    public interface _Application
-    {
-        NameSpace GetNamespace(string type);
-
-        Inspector ActiveInspector();
-
-        Explorer ActiveExplorer();
-    }
-
-    public partial class Application : _Application
+    public partial class Application
     {
         private Explorer activeExplorer;
         private Inspector activeInspector;
@@ -99,68 +88,5 @@ namespace Outlook
         }
 
         public object CurrentItem { get; private set; }
-    }
-
-    public partial class MAPIFolder
-    {
-        public MAPIFolder(string name)
-        {
-            Name = name;
-            EntryID = Store.NewEntryID();
-            StoreID = Store.StoreID;
-        }
-
-        public string Name { get; private set; }
-
-        public string EntryID { get; private set; }
-
-        public string StoreID { get; private set; }
-    }
-
-    public interface _MailItem
-    {
-        string EntryID { get; }
-
-        string Subject { get; }
-
-        int Size { get; }
-
-        DateTime ReceivedTime { get; }
-
-        DateTime LastModificationTime { get; }
-    }
-
-    public partial class MailItem : _MailItem
-    {
-        /// <summary>A mail as it arrives: its size is that of its subject and body, received and last changed now.</summary>
-        public MailItem(string subject, string body)
-        {
-            EntryID = Store.NewEntryID();
-            Subject = subject;
-            Size = Encoding.UTF8.GetByteCount(subject + body);
-            ReceivedTime = DateTime.Now;
-            LastModificationTime = ReceivedTime;
-        }
-
-        public string EntryID { get; private set; }
-
-        public string Subject { get; private set; }
-
-        public int Size { get; private set; }
-
-        public DateTime ReceivedTime { get; private set; }
-
-        public DateTime LastModificationTime { get; private set; }
-    }
-
-    internal static class Store
-    {
-        /// <summary>The user's store: its ID is the hex of the store's name.</summary>
-        public static readonly string StoreID = BitConverter.ToString(Encoding.UTF8.GetBytes("Outlook:" + Environment.UserName)).Replace("-", "");
-
-        public static string NewEntryID()
-        {
-            return Guid.NewGuid().ToString("N").ToUpperInvariant();
-        }
     }
 }
