@@ -1,17 +1,11 @@
 using Jam.Shell;
-using Jam.Shell.Extensions;
-using LogicNP.FolderView;
-using LogicNP.FolderView.Shell;
-using LogicNP.ShComboBox;
 using LogicNP.ShellObjects;
 using Newtonsoft.Json;
 using MelriNix;
-using Taldalin.Commands;
 using Taldalin.Controls;
 using Taldalin.Properties;
 using Microsoft.Synchronization;
 using Microsoft.Synchronization.Files;
-using Shell32;
 using System.ComponentModel;
 using System.Data.SQLite;
 using System.Diagnostics;
@@ -19,7 +13,6 @@ using System.Drawing;
 using System.Net.Http;
 using System.Threading;
 using System.Windows.Forms;
-using TreeViewFlat.UI;
 using Button = System.Windows.Forms.Button;
 using TextBox = System.Windows.Forms.TextBox;
 
@@ -393,16 +386,12 @@ namespace Taldalin
         private Point lastPoint;
 
         // Token: 0x04000C6D RID: 3181
-        private JamShellList AddInfoShellList = null;
 
         // Token: 0x04000C71 RID: 3185
-        private ItemIdList M_currentShellItemIdList = new ItemIdList();
 
         // Token: 0x04000C72 RID: 3186
-        private DirectoryTreeEventHandlerCollection m_DirectoryTreeCollection;
 
         // Token: 0x04000C73 RID: 3187
-        public FilesTreeEventHandlerCollection m_FilesTreeCollection;
 
         // Token: 0x04000C75 RID: 3189
         private bool bCurrentSpeechplaying = false;
@@ -627,7 +616,6 @@ namespace Taldalin
         /// </summary>
         private Button BtnViewDetails;
         private Panel panel1;
-        private Quatelix_RTEditor.Controls.RichTextEditor txtComments_write;
         private ListView listView_shellFile;
         private ColumnHeader Document_Name_toc;
         private ColumnHeader Document_Type;
@@ -655,7 +643,6 @@ namespace Taldalin
         private ToolStripMenuItem opendocument_InBrowserToolStripMenuItem;
         private ToolStripMenuItem toolStrip_openDocument;
         private ToolStripMenuItem toolStrip_RenameSelected;
-        private Quatelix_RTEditor.Controls.RichTextEditor txtComments_ViewAdd;
         private Panel panelComment_add;
         private Label label5;
         private RichTextBox rtbPath;

@@ -8,8 +8,7 @@ using System.Windows.Forms;
 using MelriNix.Classes;
 using System.IO;
 using MelriNix.Classes.dbLayer;
-using ShellBrowser;
-using Quatelix_Descriptor.Classes;
+using Taldalin;
 using Taldalin.Shell_Classes;
 using System.Xml;
 
