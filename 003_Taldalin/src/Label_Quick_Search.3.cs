@@ -28,6 +28,7 @@ namespace Taldalin
         /// Paths that no longer exist, collected by the workers and shown in Path_monitor.
         /// </summary>
         private DataTable dtPath;
+        private System.Speech.Synthesis.SpeechSynthesizer objSpeech = null;
         #endregion
 
         public Label_Quick_Search()
@@ -464,7 +465,8 @@ namespace Taldalin
                 + "Modified: " + lvi.SubItems[3].Text + "\n"
                 + (IsMail ? "Folder: " : "Type: ") + lvi.SubItems[4].Text + "\n"
                 + "Size: " + lvi.SubItems[5].Text + "\n";
-            using (DataSet ds = new Label_dbl().Get_File_Folder_Details(IsMail ? lvi.SubItems[9].Text.Trim() : lvi.SubItems[1].Text.Trim()))
+            using (Label_dbl objLabel = new Label_dbl())
+            using (DataSet ds = objLabel.Get_File_Folder_Details(IsMail ? lvi.SubItems[9].Text.Trim() : lvi.SubItems[1].Text.Trim()))
             {
                 string strLabels = "";
                 foreach (DataRow dr in ds.Tables[0].Rows)
@@ -1061,70 +1063,68 @@ namespace Taldalin
 
         private void backgroundWorker_WinOpenDocument_DoWork(object sender, DoWorkEventArgs e)
         {
+            string strRecent = Get_Recent_Folder();
+            if (!Directory.Exists(strRecent))
+            {
+                return;
+            }
+            FileInfo[] shortcuts = new DirectoryInfo(strRecent).GetFiles();
+            Array.Sort(shortcuts, (a, b) => b.LastWriteTime.CompareTo(a.LastWriteTime));
+            using (DataSet ds = new DataSet())
+            {
+                DataTable dt = ds.Tables.Add();
+                dt.Columns.Add("Path");
+                dt.Columns.Add("Doc_Type_ID");
+                for (int i = 0; i < shortcuts.Length; i++)
+                {
+                    try
+                    {
+                        string strTarget = Get_Shortcut_Target(shortcuts[i].FullName);
+                        if (strTarget != "")
+                        {
+                            dt.Rows.Add(strTarget, File.Exists(strTarget) ? "1" : "2");
+                        }
+                    }
+                    catch (Exception ex)
+                    {
+                        Functions.ErrorReport(ex.ToString());
+                    }
+                    backgroundWorker_WinOpenDocument.ReportProgress((i + 1) * 100 / shortcuts.Length);
+                }
+                List_Documents(ds, backgroundWorker_WinOpenDocument, e);
+            }
+        }
+
+        /// <summary>The user's Recent folder (the one ShellUtils.AddToRecentList writes to).</summary>
+        private static string Get_Recent_Folder()
+        {
             string strRecent = Environment.GetFolderPath(Environment.SpecialFolder.Recent);
             if (strRecent == "")
             {
                 strRecent = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "Recent");
             }
-            if (!Directory.Exists(strRecent))
-            {
-                return;
-            }
-            FileInfo[] links = new DirectoryInfo(strRecent).GetFiles("*.lnk");
-            Array.Sort(links, delegate (FileInfo a, FileInfo b) { return b.LastWriteTime.CompareTo(a.LastWriteTime); });
-            using (DataTable dt = new DataTable())
-            {
-                dt.Columns.Add("Path");
-                dt.Columns.Add("Doc_Type_ID");
-                for (int i = 0; i < links.Length; i++)
-                {
-                    string strTarget = Get_Link_Target(links[i].FullName);
-                    if (strTarget != "" && (File.Exists(strTarget) || Directory.Exists(strTarget)))
-                    {
-                        dt.Rows.Add(strTarget, File.Exists(strTarget) ? "1" : "2");
-                    }
-                    backgroundWorker_WinOpenDocument.ReportProgress((i + 1) * 100 / links.Length);
-                }
-                using (DataSet ds = new DataSet())
-                {
-                    ds.Tables.Add(dt);
-                    List_Documents(ds, backgroundWorker_WinOpenDocument, e);
-                    ds.Tables.Remove(dt);
-                }
-            }
+            return strRecent;
         }
 
         /// <summary>
-        /// The target of a shortcut in the Recent folder: the local base path of a shell link, or,
-        /// for a shortcut that holds its target as text, that text.
+        /// The target of a shortcut of the Recent folder: the first text in it that names an
+        /// existing file or folder ("" when none does).
         /// </summary>
-        private string Get_Link_Target(string strLinkPath)
+        private static string Get_Shortcut_Target(string strShortcut)
         {
-            try
+            byte[] data = File.ReadAllBytes(strShortcut);
+            foreach (string strText in new string[] { System.Text.Encoding.Default.GetString(data), System.Text.Encoding.Unicode.GetString(data) })
             {
-                byte[] b = File.ReadAllBytes(strLinkPath);
-                if (b.Length > 0x4C && BitConverter.ToInt32(b, 0) == 0x4C)
+                foreach (System.Text.RegularExpressions.Match m in System.Text.RegularExpressions.Regex.Matches(strText, @"[^\x00-\x1f]{3,}"))
                 {
-                    int flags = BitConverter.ToInt32(b, 0x14);
-                    int pos = 0x4C;
-                    if ((flags & 1) != 0)
+                    string strCandidate = m.Value.Trim();
+                    if (File.Exists(strCandidate) || Directory.Exists(strCandidate))
                     {
-                        pos = pos + 2 + BitConverter.ToUInt16(b, pos);
+                        return strCandidate;
                     }
-                    if ((flags & 2) == 0)
-                    {
-                        return "";
-                    }
-                    int start = pos + BitConverter.ToInt32(b, pos + 16);
-                    int end = Array.IndexOf(b, (byte)0, start);
-                    return System.Text.Encoding.Default.GetString(b, start, end - start);
                 }
-                return System.Text.Encoding.UTF8.GetString(b).Trim();
             }
-            catch (Exception)
-            {
-                return "";
-            }
+            return "";
         }
 
         private void backgroundWorker_WinOpenDocument_ProgressChanged(object sender, ProgressChangedEventArgs e)
@@ -1154,12 +1154,21 @@ namespace Taldalin
 
         private void backgroundWorker_Document_summaries_DoWork(object sender, DoWorkEventArgs e)
         {
-            using (cls_Label objLabel = new cls_Label())
+            using (cls_Manage_files objManageFile = new cls_Manage_files())
             {
-                using (DataSet ds = objLabel.GetDataSet("Select Path, 1 as Doc_Type_ID from LocalDoc_Files_AI_Summary order by Generated_Date DESC"))
+                Ensure_Summary_Table();
+                using (DataSet ds = objManageFile.GetDataSet("SELECT Path, '1' AS Doc_Type_ID, '' AS OutlookFolderEntryID, '' AS OutlookFolderStoreID FROM LocalDoc_Files_AI_Summary GROUP BY Path ORDER BY MAX(Generated_Date) DESC, MAX(ID) DESC"))
                 {
                     List_Documents(ds, backgroundWorker_Document_summaries, e);
                 }
+            }
+        }
+
+        private static void Ensure_Summary_Table()
+        {
+            using (Taldalin.Product_validation.Classes.Database_Table_Updation_dalOrg objUpdate = new Taldalin.Product_validation.Classes.Database_Table_Updation_dalOrg())
+            {
+                objUpdate.CheckAndUpdate_Database_Structure();
             }
         }
 
@@ -1928,21 +1937,23 @@ namespace Taldalin
         #region Preview, Explorer, AI summary, text to speech
         private void toolStripButton_PreviewPane_Click(object sender, EventArgs e)
         {
-            MelriNix.Classes.Functions.IsPreviewPane_On_QuickSearch = this.splitContainer_Result_Preview.Panel2Collapsed;
-            Get_Preview_Status();
-            if (MelriNix.Classes.Functions.IsPreviewPane_On_QuickSearch)
+            try
             {
+                Functions.IsPreviewPane_On_QuickSearch = !Functions.IsPreviewPane_On_QuickSearch;
+                set_PreviewStatus_bkp(Functions.IsPreviewPane_On_QuickSearch ? "1" : "0");
+                Get_Preview_Status();
                 PreviewPaneLoad();
+                displayFileDetails();
             }
-            else
+            catch (Exception ex)
             {
-                PreviewPaneUnload();
+                MessageBox.Show(ex.Message);
             }
         }
 
         private void shellFilePreview1_LoadPreview(object sender, Jam.Shell.LoadPreviewEventArgs e)
         {
-            this.label4.Text = string.IsNullOrEmpty(shellFilePreview1.Path) ? "Preview" : "Preview: " + Path.GetFileName(shellFilePreview1.Path);
+            label4.Text = "Preview: " + Path.GetFileName(e.Path.TrimEnd('\\', '/'));
         }
 
         /// <summary>
@@ -1953,11 +1964,15 @@ namespace Taldalin
         {
             try
             {
-                ArrayList arrPaths = GetSelected_Files_path();
-                string strFolder = arrPaths.Count > 0 ? Path.GetDirectoryName(arrPaths[0].ToString().TrimEnd('\\', '/')) : Environment.GetFolderPath(Environment.SpecialFolder.MyDocuments);
-                using (cls_Manage_files objcls_Manage_files = new cls_Manage_files())
+                string strFolder = Environment.GetFolderPath(Environment.SpecialFolder.Personal);
+                if (listView_files.SelectedIndices.Count > 0 && GetSelected_EntryID(0) == "")
                 {
-                    objcls_Manage_files.OpenFileFolder(strFolder);
+                    string strPath = ((ListViewItem)arrlist[listView_files.SelectedIndices[0]]).SubItems[1].Text.Trim();
+                    strFolder = Directory.Exists(strPath) ? strPath : Path.GetDirectoryName(strPath);
+                }
+                using (cls_Manage_files objManageFile = new cls_Manage_files())
+                {
+                    objManageFile.OpenFileFolder(strFolder);
                 }
             }
             catch (Exception ex)
@@ -1971,24 +1986,100 @@ namespace Taldalin
             toolStripAddExplorer_Click(sender, e);
         }
 
+        /// <summary>The text of a document: PDF and DOCX through cls_PDF_reader, other files as text.</summary>
+        private static string Get_Document_Text(string strPath)
+        {
+            string strExt = Path.GetExtension(strPath).ToLower();
+            cls_PDF_reader objReader = new cls_PDF_reader();
+            if (strExt == ".pdf")
+            {
+                return objReader.GetText_PDF(strPath);
+            }
+            if (strExt == ".docx")
+            {
+                return objReader.GetText_Docx(strPath);
+            }
+            return File.ReadAllText(strPath);
+        }
+
+        /// <summary>The one selected file, or "" with a message.</summary>
+        private string Get_Single_Selected_File()
+        {
+            if (listView_files.SelectedIndices.Count != 1 || !IsFile(arrlist[listView_files.SelectedIndices[0]]))
+            {
+                MessageBox.Show("Please select one file.");
+                return "";
+            }
+            return ((ListViewItem)arrlist[listView_files.SelectedIndices[0]]).SubItems[1].Text.Trim();
+        }
+
+        /// <summary>Summarises the selected document, stores the summary and shows it in the details pane.</summary>
+        private void btnAISummary_Click(object sender, EventArgs e)
+        {
+            try
+            {
+                string strPath = Get_Single_Selected_File();
+                if (strPath == "")
+                {
+                    return;
+                }
+                string strSummary = new AI_Summary_Service.Summarizer().Summarize(Get_Document_Text(strPath), 3);
+                if (strSummary.Trim() == "")
+                {
+                    MessageBox.Show("The document has no text to summarise.");
+                    return;
+                }
+                Ensure_Summary_Table();
+                using (cls_Manage_files objManageFile = new cls_Manage_files())
+                {
+                    objManageFile.SQLInsert_Update_Delete_Data("DELETE FROM LocalDoc_Files_AI_Summary WHERE Path=@Path", "@Path", strPath);
+                    objManageFile.SQLInsert_Update_Delete_Data("INSERT INTO LocalDoc_Files_AI_Summary (Path, AI_Generated_Summary, UserID, Generated_Date) VALUES (@Path, @Summary, @UserID, @Date)",
+                        "@Path", strPath, "@Summary", strSummary, "@UserID", objManageFile.userID, "@Date", DateTime.Now);
+                }
+                splitContainer_Result_Preview.Panel2Collapsed = false;
+                rtb_FileDetails.Text = "AI summary of " + Path.GetFileName(strPath) + ":\n\n" + strSummary;
+            }
+            catch (Exception ex)
+            {
+                MessageBox.Show(ex.Message);
+            }
+        }
+
         private void aISummaryToolStripMenuItem_Click(object sender, EventArgs e)
         {
             btnAISummary_Click(sender, e);
         }
 
-        private void btnAISummary_Click(object sender, EventArgs e)
+        /// <summary>Reads the selected document aloud; a second click stops it.</summary>
+        private void btnListen_Click(object sender, EventArgs e)
         {
-            MessageBox.Show("AI summary: not joined yet");
+            try
+            {
+                if (objSpeech != null && objSpeech.State == System.Speech.Synthesis.SynthesizerState.Speaking)
+                {
+                    objSpeech.SpeakAsyncCancelAll();
+                    return;
+                }
+                string strPath = Get_Single_Selected_File();
+                if (strPath == "")
+                {
+                    return;
+                }
+                if (objSpeech == null)
+                {
+                    objSpeech = new System.Speech.Synthesis.SpeechSynthesizer();
+                }
+                objSpeech.SpeakAsync(Get_Document_Text(strPath));
+            }
+            catch (Exception ex)
+            {
+                MessageBox.Show(ex.Message);
+            }
         }
 
         private void textToSpeechToolStripMenuItem_Click(object sender, EventArgs e)
         {
             btnListen_Click(sender, e);
-        }
-
-        private void btnListen_Click(object sender, EventArgs e)
-        {
-            MessageBox.Show("Text to speech: not joined yet");
         }
         #endregion
 

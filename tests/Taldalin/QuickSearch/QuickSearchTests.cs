@@ -197,7 +197,7 @@ namespace Taldalin.Tests.Taldalin.QuickSearch
         }
 
         [Fact]
-        public void Bookmarks_recently_tagged_and_document_summaries_are_listed()
+        public void Bookmarks_recently_tagged_and_summarised_documents_are_listed()
         {
             using (cls_Label labels = new cls_Label())
             {
@@ -209,11 +209,10 @@ namespace Taldalin.Tests.Taldalin.QuickSearch
             Run("buttonlatestlabel_Click", "backgroundworker_latestlabel");
             Assert.Equal(new[] { fileA, fileB, folderC }.OrderBy(p => p).ToList(), Listed());
 
-            using (global::Taldalin.Product_validation.Classes.Database_Table_Updation_dalOrg db = new global::Taldalin.Product_validation.Classes.Database_Table_Updation_dalOrg())
-            {
-                db.CheckAndUpdate_Database_Structure();
-                db.SQLInsert_Update_Delete_Data("INSERT INTO LocalDoc_Files_AI_Summary (Path, AI_Generated_Summary, Generated_Date) VALUES (@Path, 'sum', CURRENT_TIMESTAMP)", "@Path", fileA);
-            }
+            // "AI Summary" on a.txt stores its summary, and "Document summaries" lists it.
+            Select(fileA);
+            Call("btnAISummary_Click");
+            Assert.StartsWith("AI summary of a.txt", Get<RichTextBox>("rtb_FileDetails").Text);
             Run("btnDocument_summaries_Latest_Click", "backgroundWorker_Document_summaries");
             Assert.Equal(new[] { fileA }, Listed());
         }
