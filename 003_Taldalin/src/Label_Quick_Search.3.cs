@@ -384,6 +384,7 @@ namespace Taldalin
                 MessageBox.Show(this, "Background processing cancelled.", "Cancelled");
             }
             DisplayInListView_ClearSelection_Invoke();
+            Selection_Changed();
             this.grpB_Status.Visible = false;
             this.lblRunningFolder.Visible = false;
             buttonEnableOnFinish();
