@@ -85,6 +85,11 @@ namespace Taldalin.Tests.Taldalin.QuickSearch
         private void Run(string handler, string worker)
         {
             Call(handler);
+            Wait(worker);
+        }
+
+        private void Wait(string worker)
+        {
             BackgroundWorker bw = Get<BackgroundWorker>(worker);
             DateTime until = DateTime.Now.AddSeconds(30);
             while (bw.IsBusy && DateTime.Now < until)
@@ -130,7 +135,7 @@ namespace Taldalin.Tests.Taldalin.QuickSearch
             // Enter in a label box searches too.
             Get<RadioButton>("rdoLabelSearchCondition_OR").Checked = true;
             Call("txtLabel3_KeyUp", Get<TextBox>("txtLabel3"), new KeyEventArgs(Keys.Enter));
-            Run("btnSearchByLabel_Click", "backgroundWorker1");
+            Wait("backgroundWorker1");
             Assert.Equal(new[] { fileA, fileB, folderC }.OrderBy(p => p).ToList(), Listed());
 
             Get<TextBox>("txtLabel1").Text = " ";
