@@ -32,6 +32,7 @@ namespace Taldalin
 
             // The screens, one line each: Add_Child_Menu<Form>(top menu, item).
             Add_Child_Menu<readfiles_2>("Search", "Advanced search / manage");
+            Add_Child_Menu<Label_Quick_Search>("Search", "Quick search");
             Add_Child_Menu<Restore_Labels>("Labels", "Import labels");
         }
 

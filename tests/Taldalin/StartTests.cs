@@ -51,6 +51,7 @@ namespace Taldalin.Tests.Taldalin
         {
             string file = Path.Combine(TempFolder, "a.txt");
             File.WriteAllText(file, "x");
+            Global_val.lstSelectedPaths.Clear();
             try
             {
                 Program.Read_CommandLine(new[] { "Label", file, TempFolder });
