@@ -585,9 +585,10 @@ namespace Taldalin
             }
         }
 
-        /// <summary>"Show" only heads the view entries of the menu.</summary>
+        /// <summary>"Show", the menu's bold default entry, lists the label's items as a double-click does.</summary>
         private void Show_toolStripMenuItem_Click(object sender, EventArgs e)
         {
+            tv_labels_DoubleClick(sender, e);
         }
 
         /// <summary>Counts the attached items of the selected label and the labels loaded under it.</summary>
