@@ -20,6 +20,9 @@ namespace Taldalin.Tests.Readfiles
         protected readonly string Files;
         protected readonly List<string> Messages = new List<string>();
         protected string Answer = "OK";
+        /// <summary>Drives each other modal window (a dialog the form opens) once, in place of closing it.</summary>
+        protected Action<Form> OnModalForm;
+        private readonly List<Form> driven = new List<Form>();
         private readonly Timer closer = new Timer();
 
         protected ReadfilesTest()
@@ -45,8 +48,14 @@ namespace Taldalin.Tests.Readfiles
         {
             foreach (Form f in Application.OpenForms.Cast<Form>().ToArray())
             {
-                if (f == Form || !f.Modal || !f.Visible)
+                if (f == Form || !f.Modal || !f.Visible || driven.Contains(f))
                 {
+                    continue;
+                }
+                if (OnModalForm != null && f.GetType().Name != "MessageBoxForm")
+                {
+                    driven.Add(f);
+                    OnModalForm(f);
                     continue;
                 }
                 // Mono draws a message box's text itself; it keeps it in a field.
@@ -147,6 +156,31 @@ namespace Taldalin.Tests.Readfiles
         protected void TickFolders(params string[] folders)
         {
             Call("FolderView_Select", string.Join("|", folders), Get<LogicNP.FolderViewControl.FolderView>("bkp_FolderView"));
+        }
+
+        /// <summary>Answers a FolderBrowserDialog's window: picks the folder and presses OK.</summary>
+        protected static void PickFolder(Form f, string folder)
+        {
+            FolderBrowserDialog dialog = (FolderBrowserDialog)f.GetType().GetField("owner", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(f);
+            dialog.SelectedPath = folder;
+            ((Button)typeof(FolderBrowserDialog).GetField("okButton", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(dialog)).PerformClick();
+        }
+
+        /// <summary>Pumps messages until done() or ten seconds.</summary>
+        protected static void WaitFor(Func<bool> done)
+        {
+            DateTime end = DateTime.Now.AddSeconds(10);
+            while (!done() && DateTime.Now < end)
+            {
+                Application.DoEvents();
+                System.Threading.Thread.Sleep(10);
+            }
+            Xunit.Assert.True(done(), "timed out");
+        }
+
+        protected static T Find<T>(Form form, string name) where T : Control
+        {
+            return (T)form.Controls.Find(name, true)[0];
         }
 
         public override void Dispose()
