@@ -25,6 +25,9 @@ namespace Taldalin.Tests.Taldalin.QuickSearch
         private readonly List<string> messages = new List<string>();
         private DialogResult answer = DialogResult.OK;
         private readonly Timer closer = new Timer();
+        /// <summary>Drives each other modal window (a dialog the form opens) once.</summary>
+        private Action<Form> onModalForm;
+        private readonly List<Form> driven = new List<Form>();
 
         public QuickSearchTests()
         {
@@ -52,6 +55,11 @@ namespace Taldalin.Tests.Taldalin.QuickSearch
                         FieldInfo text = f.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
                         messages.Add(text != null ? (string)text.GetValue(f) : f.Text);
                         f.DialogResult = answer;
+                    }
+                    else if (f.Modal && f.Visible && onModalForm != null && !driven.Contains(f))
+                    {
+                        driven.Add(f);
+                        onModalForm(f);
                     }
                 }
             };
@@ -282,6 +290,139 @@ namespace Taldalin.Tests.Taldalin.QuickSearch
             List<ListViewItem> rows = Get<ArrayList>("arrlist").Cast<ListViewItem>().ToList();
             Assert.Equal(rows.Single(i => i.SubItems[1].Text == fileA).SubItems[8].Text, rows.Single(i => i.SubItems[1].Text == fileB).SubItems[8].Text);
             Assert.Equal("G", rows.Single(i => i.SubItems[1].Text == folderC + ".txt").SubItems[8].Text);
+        }
+
+        private static T Find<T>(Form f, string name) where T : Control
+        {
+            return Readfiles.ReadfilesTest.Find<T>(f, name);
+        }
+
+        private void Search(string label)
+        {
+            Get<TextBox>("txtLabel1").Text = label;
+            Run("btnSearchByLabel_Click", "backgroundWorker1");
+        }
+
+        [Fact]
+        public void Labels_button_attaches_and_the_context_menu_detaches_a_ticked_label()
+        {
+            Search("Work");
+            string button = "btnAttach";
+            onModalForm = f =>
+            {
+                Find<TreeView>(f, "treeView1").Nodes.Find(tax.ToString(), true)[0].Checked = true;
+                Find<Button>(f, button).PerformClick();
+            };
+            Select(fileB);
+            Call("btnAttachLable_Click");
+            using (cls_Label labels = new cls_Label())
+            {
+                Assert.Equal(3, labels.Label_Documents_Display(tax.ToString()).Tables[0].Rows.Count);
+            }
+            Assert.StartsWith("Tax (3", Get<TreeView>("tv_labels").Nodes.Find(tax.ToString(), true)[0].Text);
+
+            button = "btnDetach";
+            Select(fileA, fileB);
+            Call("addLabelToolStripMenuItem_Click");
+            using (cls_Label labels = new cls_Label())
+            {
+                Assert.Equal(new[] { folderC }, labels.Label_Documents_Display(tax.ToString()).Tables[0].Rows.Cast<DataRow>().Select(r => r["Path"].ToString()).ToArray());
+            }
+        }
+
+        [Fact]
+        public void Copy_to_and_move_to_a_chosen_folder_and_the_labels_follow_the_move()
+        {
+            string dest = Directory.CreateDirectory(Path.Combine(TempFolder, "dest")).FullName;
+            Search("Work");
+            onModalForm = f => Readfiles.ReadfilesTest.PickFolder(f, dest);
+            Select(fileB);
+            Call("toolStrip_CopyTo_Click");
+            Readfiles.ReadfilesTest.WaitFor(() => File.Exists(Path.Combine(dest, "b.txt")));
+            Assert.True(File.Exists(fileB));
+
+            Select(fileA);
+            Call("toolStrip_MoveTo_Click");
+            string moved = Path.Combine(dest, "a.txt");
+            Readfiles.ReadfilesTest.WaitFor(() => Get<Label>("lblFileName").Text == "1 of 1 items moved");
+            Assert.True(File.Exists(moved) && !File.Exists(fileA));
+            Assert.Equal(new[] { fileB, moved }, Listed());
+            using (cls_Label labels = new cls_Label())
+            {
+                Assert.Contains(moved, labels.Label_Documents_Display(tax.ToString()).Tables[0].Rows.Cast<DataRow>().Select(r => r["Path"].ToString()));
+            }
+        }
+
+        [Fact]
+        public void Comment_on_one_or_several_selected_items()
+        {
+            Search("Tax");
+            string text = "one";
+            onModalForm = f =>
+            {
+                Find<TextBox>(f, "txtComments").Text = text;
+                Find<Button>(f, "btnSave").PerformClick();
+                f.Close();
+            };
+            Select(folderC);
+            Call("btnComment_Click");
+            text = "two";
+            Select(fileA, folderC);
+            Call("toolStrip_read_Write_Comments_Click");
+            using (cls_Label labels = new cls_Label())
+            {
+                Assert.Equal(new[] { "one", "two" }, labels.Commenct_Dispaly(folderC).Tables[0].Rows.Cast<DataRow>().Select(r => r["Comments"].ToString()).ToArray());
+                Assert.Equal(2L, labels.Commenct_Dispaly(folderC).Tables[0].Rows[0]["Doc_Type_ID"]);
+                Assert.Equal("two", labels.Commenct_Dispaly(fileA).Tables[0].Rows[0]["Comments"]);
+            }
+        }
+
+        [Fact]
+        public void Export_writes_the_listed_items_to_the_chosen_file()
+        {
+            string csv = Path.Combine(TempFolder, "list.txt");
+            Call("btnExport_Click");
+            Assert.Contains("First click on get list", messages);
+            Search("Work");
+            onModalForm = f =>
+            {
+                Find<TextBox>(f, "txtPath").Text = csv;
+                Find<Button>(f, "btnExport").PerformClick();
+                Readfiles.ReadfilesTest.WaitFor(() => Find<Label>(f, "lblStatus").Text.StartsWith("2 items exported"));
+                f.Close();
+            };
+            Call("btnExport_Click");
+            string[] lines = File.ReadAllLines(csv);
+            Assert.Equal(3, lines.Length);
+            Assert.Equal(new[] { fileA, fileB }, lines.Skip(1).Select(l => l.Split('\t')[1]).OrderBy(p => p).ToArray());
+        }
+
+        [Fact]
+        public void Missing_labelled_paths_go_to_the_path_monitor_to_mend()
+        {
+            string moved = Path.Combine(TempFolder, "moved.txt");
+            File.Move(fileB, moved);
+            Directory.Delete(folderC);
+            onModalForm = f =>
+            {
+                ListView paths = Find<ListView>(f, "listView_paths");
+                Assert.Equal(2, paths.Items.Count);
+                paths.Items[fileB].Selected = true;
+                Find<TextBox>(f, "txtNewPath").Text = moved;
+                Find<Button>(f, "btnUpdate").PerformClick();
+                paths.Items[folderC].Selected = true;
+                Find<Button>(f, "btnRemove").PerformClick();
+                f.Close();
+            };
+            Get<RadioButton>("rdoLabelSearchCondition_OR").Checked = true;
+            Get<TextBox>("txtLabel2").Text = "Tax";
+            Search("Work");
+            Assert.Equal(new[] { fileA }, Listed());
+            using (cls_Label labels = new cls_Label())
+            {
+                Assert.Equal(new[] { fileA, moved }, labels.Label_Documents_Display(work.ToString()).Tables[0].Rows.Cast<DataRow>().Select(r => r["Path"].ToString()).OrderBy(p => p).ToArray());
+                Assert.Equal(new[] { fileA }, labels.Label_Documents_Display(tax.ToString()).Tables[0].Rows.Cast<DataRow>().Select(r => r["Path"].ToString()).ToArray());
+            }
         }
     }
 }

@@ -159,7 +159,7 @@ namespace Taldalin.Tests.Readfiles
         }
 
         /// <summary>Answers a FolderBrowserDialog's window: picks the folder and presses OK.</summary>
-        protected static void PickFolder(Form f, string folder)
+        internal static void PickFolder(Form f, string folder)
         {
             FolderBrowserDialog dialog = (FolderBrowserDialog)f.GetType().GetField("owner", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(f);
             dialog.SelectedPath = folder;
@@ -167,7 +167,7 @@ namespace Taldalin.Tests.Readfiles
         }
 
         /// <summary>Pumps messages until done() or ten seconds.</summary>
-        protected static void WaitFor(Func<bool> done)
+        internal static void WaitFor(Func<bool> done)
         {
             DateTime end = DateTime.Now.AddSeconds(10);
             while (!done() && DateTime.Now < end)
@@ -178,7 +178,7 @@ namespace Taldalin.Tests.Readfiles
             Xunit.Assert.True(done(), "timed out");
         }
 
-        protected static T Find<T>(Form form, string name) where T : Control
+        internal static T Find<T>(Form form, string name) where T : Control
         {
             return (T)form.Controls.Find(name, true)[0];
         }
