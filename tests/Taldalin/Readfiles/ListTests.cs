@@ -157,6 +157,7 @@ namespace Taldalin.Tests.Readfiles
             Select("b.txt");
             Click("addLabelToolStripMenuItem_Click");
             Assert.Equal(1, Rows(id));
+            Assert.Equal("Work (1, 1)", Get<TreeView>("tv_labels").Nodes.Find(id.ToString(), true)[0].Text);
         }
 
         [Fact]
