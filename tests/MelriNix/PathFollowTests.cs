@@ -62,5 +62,18 @@ namespace Taldalin.Tests.MelriNix
                 Assert.Equal(0, Rows(labels, "/home/u/Papers2/b.txt"));
             }
         }
+
+        [Fact]
+        public void A_file_that_cannot_be_opened_is_told_not_thrown_out_of_the_open_thread()
+        {
+            string file = Path.Combine(TempFolder, "plain.unknownkind");
+            File.WriteAllText(file, "x");
+            using (ModalBoxCloser closer = new ModalBoxCloser())
+            using (MiddleTire files = new MiddleTire())
+            {
+                files.OpenFileFolder_ProcessThread(file);
+                Assert.Single(closer.Texts);
+            }
+        }
     }
 }

@@ -910,7 +910,7 @@ namespace MelriNix.Classes
             catch (Exception ex)
             {
 
-                throw ex;
+                MessageBox.Show(ex.Message);
             }
             finally
             {
