@@ -6,6 +6,7 @@ using System.Net;
 using System.Net.Sockets;
 using System.Threading;
 using MelriNix.Classes;
+using Taldalin.Tests.MelriNix;
 using Xunit;
 
 namespace Taldalin.Tests.LibraryJobs
@@ -96,8 +97,11 @@ namespace Taldalin.Tests.LibraryJobs
         public void Take_Application_Data_backup_refuses_a_location_that_does_not_exist()
         {
             Sql("Insert into Backup_Application_Data(Backup_path, RemoveOlderThan, Backup_Location_ID) values(@Path, 0, 1)", "@Path", Path.Combine(TempFolder, "Gone"));
-            string message = CloseMessageBoxes(() => new cls_Backup().Take_Application_Data_backup());
-            Assert.Contains("location is invalid", message);
+            using (ModalBoxCloser closer = new ModalBoxCloser())
+            {
+                new cls_Backup().Take_Application_Data_backup();
+                Assert.Contains("location is invalid", string.Join("\n", closer.Texts));
+            }
             Assert.Equal(DBNull.Value, Rows("Select Last_Backup_Date from Backup_Application_Data").Rows[0][0]);
         }
 

@@ -1,12 +1,10 @@
 using System;
 using System.IO;
-using System.Reflection;
-using System.Windows.Forms;
 using MelriNix.Classes.dbProviders;
 
 namespace Taldalin.Tests.LibraryJobs
 {
-    /// <summary>A temporary database plus the folders, SQL and message boxes the library-job tests need.</summary>
+    /// <summary>A temporary database plus the folders and SQL the library-job tests need.</summary>
     public abstract class LibraryJobTest : TempDatabaseTest
     {
         /// <summary>Makes a folder under the temporary folder holding the given files ("sub/b.txt" makes sub); each file holds its own name.</summary>
@@ -39,31 +37,6 @@ namespace Taldalin.Tests.LibraryJobs
         protected static System.Data.DataTable Rows(string sql, params object[] nameValues)
         {
             return new DatabaseLayer_SQLite().GetDataSet(sql, nameValues).Tables[0];
-        }
-
-        /// <summary>Runs the action; each message box it shows is closed and its text returned.</summary>
-        protected static string CloseMessageBoxes(Action action)
-        {
-            string texts = "";
-            using (Timer timer = new Timer { Interval = 100 })
-            {
-                timer.Tick += (s, e) =>
-                {
-                    foreach (Form form in Application.OpenForms)
-                    {
-                        FieldInfo text = form.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
-                        if (text != null)
-                        {
-                            texts += text.GetValue(form) + "\n";
-                            form.Close();
-                            return;
-                        }
-                    }
-                };
-                timer.Start();
-                action();
-            }
-            return texts;
         }
     }
 }
