@@ -8,6 +8,7 @@ using System.Windows.Forms;
 using AddinExpress.MSO;
 using MelmeLin;
 using MelriNix.Classes.dbProviders;
+using Taldalin.Tests.MelriNix;
 
 namespace Taldalin.Tests.MelmeLin
 {
@@ -30,10 +31,8 @@ namespace Taldalin.Tests.MelmeLin
         public void Click(string buttonField)
         {
             object button = typeof(AddinModule).GetField(buttonField, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(Module);
-            using (Timer closer = new Timer { Interval = 50 })
+            using (ModalBoxCloser closer = new ModalBoxCloser())
             {
-                closer.Tick += CloseMessageBoxes;
-                closer.Start();
                 if (button is ADXRibbonButton)
                 {
                     ((ADXRibbonButton)button).PerformClick();
@@ -42,23 +41,13 @@ namespace Taldalin.Tests.MelmeLin
                 {
                     ((ADXCommandBarButton)button).PerformClick();
                 }
-                closer.Stop();
+                Messages.AddRange(closer.Texts);
             }
         }
 
         public T OpenForm<T>() where T : Form
         {
             return Application.OpenForms.OfType<T>().Single();
-        }
-
-        private void CloseMessageBoxes(object sender, EventArgs e)
-        {
-            foreach (Form form in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToList())
-            {
-                FieldInfo text = form.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
-                Messages.Add(text != null ? (string)text.GetValue(form) : form.Text);
-                form.Close();
-            }
         }
 
         public static DataTable Rows(string sql)
