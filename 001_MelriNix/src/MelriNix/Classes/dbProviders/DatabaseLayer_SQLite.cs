@@ -39,20 +39,12 @@ namespace MelriNix.Classes.dbProviders
             }
         }
 
-        private static void AddParameters(SQLiteCommand cmd, object[] arrNameValue)
-        {
-            for (int i = 0; i + 1 < arrNameValue.Length; i += 2)
-            {
-                cmd.Parameters.Add(new SQLiteParameter(arrNameValue[i].ToString(), arrNameValue[i + 1]));
-            }
-        }
-
         /// <summary>
-        /// Runs a text query; the arguments after it are parameter name and value pairs.
+        /// Runs a text command on a connection of its own; the arguments after the SQL are
+        /// parameter name and value pairs.
         /// </summary>
-        public DataSet GetDataSet(string strSql, params object[] arrNameValue)
+        private T Run_Command<T>(string strSql, object[] arrNameValue, Func<SQLiteCommand, T> work)
         {
-            DataSet ds = new DataSet();
             using (SQLiteConnection con = new SQLiteConnection(strCon))
             {
                 using (SQLiteCommand cmd = new SQLiteCommand(strSql, con))
@@ -61,12 +53,11 @@ namespace MelriNix.Classes.dbProviders
                     {
                         con.Open();
                         cmd.CommandType = CommandType.Text;
-                        AddParameters(cmd, arrNameValue);
-                        using (SQLiteDataAdapter da = new SQLiteDataAdapter(cmd))
+                        for (int i = 0; i + 1 < arrNameValue.Length; i += 2)
                         {
-                            da.Fill(ds);
+                            cmd.Parameters.Add(new SQLiteParameter(arrNameValue[i].ToString(), arrNameValue[i + 1]));
                         }
-                        return ds;
+                        return work(cmd);
                     }
                     catch (Exception ex)
                     {
@@ -78,6 +69,19 @@ namespace MelriNix.Classes.dbProviders
                     }
                 }
             }
+        }
+
+        public DataSet GetDataSet(string strSql, params object[] arrNameValue)
+        {
+            return Run_Command(strSql, arrNameValue, cmd =>
+            {
+                DataSet ds = new DataSet();
+                using (SQLiteDataAdapter da = new SQLiteDataAdapter(cmd))
+                {
+                    da.Fill(ds);
+                }
+                return ds;
+            });
         }
 
         /// <summary>
@@ -85,28 +89,11 @@ namespace MelriNix.Classes.dbProviders
         /// </summary>
         public object ExecScalar(string strSql, params object[] arrNameValue)
         {
-            using (SQLiteConnection con = new SQLiteConnection(strCon))
+            return Run_Command(strSql, arrNameValue, cmd =>
             {
-                using (SQLiteCommand cmd = new SQLiteCommand(strSql, con))
-                {
-                    try
-                    {
-                        con.Open();
-                        cmd.CommandType = CommandType.Text;
-                        AddParameters(cmd, arrNameValue);
-                        object result = cmd.ExecuteScalar();
-                        return result == DBNull.Value ? null : result;
-                    }
-                    catch (Exception ex)
-                    {
-                        throw ex;
-                    }
-                    finally
-                    {
-                        con.Close();
-                    }
-                }
-            }
+                object result = cmd.ExecuteScalar();
+                return result == DBNull.Value ? null : result;
+            });
         }
 
         /// <summary>
@@ -128,27 +115,7 @@ namespace MelriNix.Classes.dbProviders
 
         public void SQLInsert_Update_Delete_Data(string strSql, params object[] arrNameValue)
         {
-            using (SQLiteConnection con = new SQLiteConnection(strCon))
-            {
-                using (SQLiteCommand cmd = new SQLiteCommand(strSql, con))
-                {
-                    try
-                    {
-                        con.Open();
-                        cmd.CommandType = CommandType.Text;
-                        AddParameters(cmd, arrNameValue);
-                        cmd.ExecuteNonQuery();
-                    }
-                    catch (Exception ex)
-                    {
-                        throw ex;
-                    }
-                    finally
-                    {
-                        con.Close();
-                    }
-                }
-            }
+            Run_Command(strSql, arrNameValue, cmd => cmd.ExecuteNonQuery());
         }
 
         /// <summary>
@@ -184,39 +151,43 @@ namespace MelriNix.Classes.dbProviders
                         da.MissingSchemaAction = MissingSchemaAction.AddWithKey;
                         da.Fill(myDataSet, tableName);
                         DataTable myTable = myDataSet.Tables[0];
+                        // The values go to the select's columns in order; an auto-numbered
+                        // column keeps its number.
+                        ArrayList columns = new ArrayList();
+                        ArrayList values = new ArrayList();
+                        for (int i = 0; i <= objArrayList.Count - 1; i++)
+                        {
+                            DataColumn column = myTable.Columns[autoNum == 0 ? i : i + 1];
+                            if (!column.AutoIncrement)
+                            {
+                                columns.Add(column);
+                                values.Add(objArrayList[i] ?? DBNull.Value);
+                            }
+                        }
                         if (isInsert)
                         {
-                            // The insert is written out from the select's columns: the command
-                            // builder makes none for a select that leaves out the table's key.
+                            // The insert is written out: the command builder makes none for a
+                            // select that leaves out the table's key.
+                            string[] names = new string[columns.Count];
+                            string[] marks = new string[columns.Count];
                             using (SQLiteCommand insert = new SQLiteCommand(con))
                             {
-                                ArrayList names = new ArrayList();
-                                ArrayList marks = new ArrayList();
-                                for (int i = 0; i <= objArrayList.Count - 1; i++)
+                                for (int i = 0; i < columns.Count; i++)
                                 {
-                                    DataColumn column = myTable.Columns[autoNum == 0 ? i : i + 1];
-                                    if (!column.AutoIncrement)
-                                    {
-                                        names.Add(column.ColumnName);
-                                        marks.Add("@p" + i);
-                                        insert.Parameters.Add(new SQLiteParameter("@p" + i, objArrayList[i] ?? DBNull.Value));
-                                    }
+                                    names[i] = ((DataColumn)columns[i]).ColumnName;
+                                    marks[i] = "@p" + i;
+                                    insert.Parameters.Add(new SQLiteParameter(marks[i], values[i]));
                                 }
-                                insert.CommandText = "INSERT INTO " + tableName + " (" + string.Join(",", (string[])names.ToArray(typeof(string))) + ") VALUES (" + string.Join(",", (string[])marks.ToArray(typeof(string))) + ")";
+                                insert.CommandText = "INSERT INTO " + tableName + " (" + string.Join(",", names) + ") VALUES (" + string.Join(",", marks) + ")";
                                 insert.ExecuteNonQuery();
                             }
                             return true;
                         }
-                        ArrayList rows = new ArrayList(myTable.Rows);
-                        foreach (DataRow myDataRow in rows)
+                        foreach (DataRow myDataRow in myTable.Rows)
                         {
-                            for (int i = 0; i <= objArrayList.Count - 1; i++)
+                            for (int i = 0; i < columns.Count; i++)
                             {
-                                DataColumn column = myTable.Columns[autoNum == 0 ? i : i + 1];
-                                if (!column.AutoIncrement)
-                                {
-                                    myDataRow[column] = objArrayList[i] ?? DBNull.Value;
-                                }
+                                myDataRow[(DataColumn)columns[i]] = values[i];
                             }
                         }
                         da.Update(myDataSet, tableName);
