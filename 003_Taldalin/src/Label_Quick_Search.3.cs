@@ -1157,19 +1157,10 @@ namespace Taldalin
         {
             using (cls_Manage_files objManageFile = new cls_Manage_files())
             {
-                Ensure_Summary_Table();
-                using (DataSet ds = objManageFile.GetDataSet("SELECT Path, '1' AS Doc_Type_ID, '' AS OutlookFolderEntryID, '' AS OutlookFolderStoreID FROM LocalDoc_Files_AI_Summary GROUP BY Path ORDER BY MAX(Generated_Date) DESC, MAX(ID) DESC"))
+                using (DataSet ds = objManageFile.AI_Summary_Display())
                 {
                     List_Documents(ds, backgroundWorker_Document_summaries, e);
                 }
-            }
-        }
-
-        private static void Ensure_Summary_Table()
-        {
-            using (Taldalin.Product_validation.Classes.Database_Table_Updation_dalOrg objUpdate = new Taldalin.Product_validation.Classes.Database_Table_Updation_dalOrg())
-            {
-                objUpdate.CheckAndUpdate_Database_Structure();
             }
         }
 
@@ -2030,12 +2021,9 @@ namespace Taldalin
                     MessageBox.Show("The document has no text to summarise.");
                     return;
                 }
-                Ensure_Summary_Table();
                 using (cls_Manage_files objManageFile = new cls_Manage_files())
                 {
-                    objManageFile.SQLInsert_Update_Delete_Data("DELETE FROM LocalDoc_Files_AI_Summary WHERE Path=@Path", "@Path", strPath);
-                    objManageFile.SQLInsert_Update_Delete_Data("INSERT INTO LocalDoc_Files_AI_Summary (Path, AI_Generated_Summary, UserID, Generated_Date) VALUES (@Path, @Summary, @UserID, @Date)",
-                        "@Path", strPath, "@Summary", strSummary, "@UserID", objManageFile.userID, "@Date", DateTime.Now);
+                    objManageFile.AI_Summary_Save(strPath, strSummary);
                 }
                 splitContainer_Result_Preview.Panel2Collapsed = false;
                 rtb_FileDetails.Text = "AI summary of " + Path.GetFileName(strPath) + ":\n\n" + strSummary;

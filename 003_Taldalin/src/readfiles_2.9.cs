@@ -2,7 +2,6 @@ using System;
 using System.Collections;
 using System.ComponentModel;
 using System.Data;
-using System.Data.SQLite;
 using System.IO;
 using System.Text;
 using System.Text.RegularExpressions;
@@ -277,22 +276,13 @@ namespace Taldalin
         {
             using (cls_Manage_files objManageFile = new cls_Manage_files())
             {
-                Ensure_Summary_Table();
-                Add_Stored_Items(objManageFile.GetDataSet("SELECT Path, '1' AS Doc_Type_ID, '' AS OutlookFolderEntryID, '' AS OutlookFolderStoreID FROM LocalDoc_Files_AI_Summary GROUP BY Path ORDER BY MAX(Generated_Date) DESC, MAX(ID) DESC"), backgroundWorker_Document_summaries, e);
+                Add_Stored_Items(objManageFile.AI_Summary_Display(), backgroundWorker_Document_summaries, e);
             }
         }
 
         private void backgroundWorker_Document_summaries_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
             Listing_Completed(e);
-        }
-
-        private static void Ensure_Summary_Table()
-        {
-            using (Taldalin.Product_validation.Classes.Database_Table_Updation_dalOrg objUpdate = new Taldalin.Product_validation.Classes.Database_Table_Updation_dalOrg())
-            {
-                objUpdate.CheckAndUpdate_Database_Structure();
-            }
         }
 
         #endregion
@@ -342,21 +332,9 @@ namespace Taldalin
                     MessageBox.Show("The document has no text to summarise.");
                     return;
                 }
-                Ensure_Summary_Table();
                 using (cls_Manage_files objManageFile = new cls_Manage_files())
-                using (SQLiteConnection con = new SQLiteConnection(objManageFile.strCon))
                 {
-                    con.Open();
-                    using (SQLiteCommand cmd = new SQLiteCommand("DELETE FROM LocalDoc_Files_AI_Summary WHERE Path=@Path", con))
-                    {
-                        cmd.Parameters.Add(new SQLiteParameter("@Path", strPath));
-                        cmd.ExecuteNonQuery();
-                        cmd.CommandText = "INSERT INTO LocalDoc_Files_AI_Summary (Path, AI_Generated_Summary, UserID, Generated_Date) VALUES (@Path, @Summary, @UserID, @Date)";
-                        cmd.Parameters.Add(new SQLiteParameter("@Summary", strSummary));
-                        cmd.Parameters.Add(new SQLiteParameter("@UserID", objManageFile.userID));
-                        cmd.Parameters.Add(new SQLiteParameter("@Date", DateTime.Now));
-                        cmd.ExecuteNonQuery();
-                    }
+                    objManageFile.AI_Summary_Save(strPath, strSummary);
                 }
                 splitContainer_Result_Preview.Panel2Collapsed = false;
                 rtb_FileDetails.Text = "AI summary of " + Path.GetFileName(strPath) + ":\n\n" + strSummary;

@@ -31,6 +31,8 @@ namespace Taldalin.Tests.Taldalin.QuickSearch
 
         public QuickSearchTests()
         {
+            // The start brings the database's structure up to date before any screen opens.
+            new global::Taldalin.Product_validation.Classes.Database_Table_Updation_dalOrg().CheckAndUpdate_Database_Structure();
             fileA = Path.Combine(TempFolder, "a.txt");
             fileB = Path.Combine(TempFolder, "b.txt");
             folderC = Path.Combine(TempFolder, "c");

@@ -29,6 +29,8 @@ namespace Taldalin.Tests.Readfiles
         {
             Files = Path.Combine(TempFolder, "files");
             Directory.CreateDirectory(Files);
+            // The start brings the database's structure up to date before any screen opens.
+            new global::Taldalin.Product_validation.Classes.Database_Table_Updation_dalOrg().CheckAndUpdate_Database_Structure();
             Environment.SetEnvironmentVariable("XDG_DATA_HOME", Path.Combine(TempFolder, "share"));
             Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", Path.Combine(TempFolder, "config"));
             closer.Interval = 50;

@@ -101,5 +101,23 @@ namespace MelriNix.Classes
                 throw ex;
             }
         }
+
+        /// <summary>
+        /// The documents that have an AI summary, newest first, with the columns the lists read.
+        /// </summary>
+        public DataSet AI_Summary_Display()
+        {
+            return GetDataSet("SELECT Path, '1' AS Doc_Type_ID, '' AS OutlookFolderEntryID, '' AS OutlookFolderStoreID FROM LocalDoc_Files_AI_Summary GROUP BY Path ORDER BY MAX(Generated_Date) DESC, MAX(ID) DESC");
+        }
+
+        /// <summary>
+        /// Stores the document's AI summary in place of an earlier one.
+        /// </summary>
+        public void AI_Summary_Save(string strPath, string strSummary)
+        {
+            SQLInsert_Update_Delete_Data("DELETE FROM LocalDoc_Files_AI_Summary WHERE Path=@Path", "@Path", strPath);
+            SQLInsert_Update_Delete_Data("INSERT INTO LocalDoc_Files_AI_Summary (Path, AI_Generated_Summary, UserID, Generated_Date) VALUES (@Path, @Summary, @UserID, @Date)",
+                "@Path", strPath, "@Summary", strSummary, "@UserID", userID, "@Date", DateTime.Now);
+        }
     }
 }
