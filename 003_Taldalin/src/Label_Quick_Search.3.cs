@@ -1176,12 +1176,7 @@ namespace Taldalin
             try
             {
                 e.Item = (ListViewItem)this.arrlist[e.ItemIndex];
-                int intIconIndex = objicons.GetIconIndex(e.Item.SubItems[9].Text.ToString().Trim() != "" ? "mailicon.eml" : e.Item.SubItems[1].Text.ToString().Trim());
-                // Setting the index repaints the row, so it is set only when it changes.
-                if (e.Item.ImageIndex != intIconIndex)
-                {
-                    e.Item.ImageIndex = intIconIndex;
-                }
+                e.Item.ImageIndex = objicons.GetIconIndex(e.Item.SubItems[9].Text.ToString().Trim() != "" ? "mailicon.eml" : e.Item.SubItems[1].Text.ToString().Trim());
             }
             catch (Exception)
             {
