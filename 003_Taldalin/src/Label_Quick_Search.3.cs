@@ -1606,8 +1606,8 @@ namespace Taldalin
                 if (arrPaths.Count == 1 && Path.GetExtension(strFirst).ToLower() == ".zip")
                 {
                     string strDest = Path.Combine(Path.GetDirectoryName(strFirst), Path.GetFileNameWithoutExtension(strFirst));
-                    Directory.CreateDirectory(strDest);
-                    objZip.Extract_ZipFile(strFirst, strDest, "", "");
+                    // Extract_ZipFile makes the folder named after the zip inside the folder it is given.
+                    objZip.Extract_ZipFile(strFirst, Path.GetDirectoryName(strFirst), "", "");
                     MessageBox.Show("Unzipped to " + strDest);
                 }
                 else

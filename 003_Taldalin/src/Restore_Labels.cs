@@ -659,12 +659,9 @@ namespace Taldalin
             {
                 PastetoDestination();
             }
-            catch (SqlException ex)
+            catch (Exception ex) when (ex.Message == Functions.Msg_AlreadyExist)
             {
-                if (ex.Number == 2627)
-                {
-                    MessageBox.Show("Label already exist");
-                }
+                MessageBox.Show("Label already exist");
             }
             catch (Exception ex)
             {
@@ -987,16 +984,9 @@ namespace Taldalin
                     }
                 }
             }
-            catch (SqlException ex)
+            catch (Exception ex) when (ex.Message == Functions.Msg_AlreadyExist)
             {
-                if (ex.Number.ToString().Trim() == "2627")
-                {
-                    MessageBox.Show("Label already exists");
-                }
-                else
-                {
-                    MessageBox.Show(ex.Number.ToString());
-                }
+                MessageBox.Show("Label already exists");
             }
             catch (Exception ex)
             {
@@ -1150,29 +1140,21 @@ namespace Taldalin
 
                 }
             }
-            catch (SqlException ex)
+            catch (Exception ex) when (ex.Message == Functions.Msg_AlreadyExist)
             {
-                // 2627 is SQL Server's unique-key violation, reported as a duplicate name. An
-                // unsaved node with no typed text is dropped; otherwise editing restarts so
-                // another name can be entered.
-                if (ex.Number == 2627)
+                // The data layer reports a duplicate name with Msg_AlreadyExist. An unsaved
+                // node with no typed text is dropped; otherwise editing restarts so another
+                // name can be entered.
+                MessageBox.Show("Label is already exist, please add with another name.");
+                if (e.Label == null)
                 {
-
-                    MessageBox.Show("Label is already exist, please add with another name.");
-                    if (e.Label == null)
-                    {
-                        e.Node.Remove();
-                    }
-                    else
-                    {
-                        e.CancelEdit = true;
-                        e.Node.Text = e.Node.Text;
-                        e.Node.BeginEdit();
-                    }
+                    e.Node.Remove();
                 }
                 else
                 {
-                    MessageBox.Show(ex.Message);
+                    e.CancelEdit = true;
+                    e.Node.Text = e.Node.Text;
+                    e.Node.BeginEdit();
                 }
             }
             catch (Exception ex)

@@ -67,7 +67,6 @@ namespace Taldalin
 							restriction = restriction + " And " + this.MailbySizeFilter(filesizetype, filesize);
 						}
 						Outlook.Items items = mAPIFolder.Items.Restrict(restriction);
-						items = mAPIFolder.Items;
 						for (int itemIndex = 1; itemIndex <= items.Count; itemIndex++)
 						{
 							// Counters are reset for every message so one message's keyword tally
@@ -376,13 +375,15 @@ namespace Taldalin
 													num++;
 													if (KeywordOR)
 													{
+														this.intsearchcounter = 0;
+														this.intresultcounter = 0;
 														break;
 													}
 												}
 											}
 											// In AND mode the tally is collapsed to 0/0 when every
-											// keyword hit the name and to 1/0 otherwise. OR mode
-											// leaves the counters as they are.
+											// keyword hit the name and to 1/0 otherwise. In OR mode
+											// a hit sets 0/0 and ends the loop.
 											if (!KeywordOR)
 											{
 												if (array.Length == this.intresultcounter)
@@ -445,6 +446,8 @@ namespace Taldalin
 												num++;
 												if (KeywordOR)
 												{
+													this.intsearchcounter = 0;
+													this.intresultcounter = 0;
 													break;
 												}
 											}

@@ -494,7 +494,8 @@ namespace Taldalin
                     string strBase = Path.Combine(Path.GetDirectoryName(strPath.TrimEnd('\\', '/')), Path.GetFileNameWithoutExtension(strPath.TrimEnd('\\', '/')));
                     if (File.Exists(strPath) && Path.GetExtension(strPath).ToLower() == ".zip")
                     {
-                        objEmail.Extract_ZipFile(strPath, strBase, "", "");
+                        // Extract_ZipFile makes the folder named after the zip inside the folder it is given.
+                        objEmail.Extract_ZipFile(strPath, Path.GetDirectoryName(strPath), "", "");
                         MessageBox.Show("Unzipped to " + strBase);
                     }
                     else

@@ -126,8 +126,15 @@ namespace Chilkat
                     }
                 }
             }
-            catch (Ionic.Zip.BadPasswordException)
+            catch (Exception)
             {
+                // Classic zip encryption checks a password with one byte, so a wrong one can pass
+                // and fail later in the entry's CRC or inflate. Any failure gives -1, and the
+                // temporary file DotNetZip was writing is removed.
+                foreach (string tmp in Directory.GetFiles(LocalPath(dirPath), "DotNetZip-*.tmp", SearchOption.AllDirectories))
+                {
+                    File.Delete(tmp);
+                }
                 return -1;
             }
             return count;

@@ -1,5 +1,6 @@
 using System.Drawing;
 using System.IO;
+using System.Linq;
 using System.Windows.Forms;
 using MelriNix.Classes.dbLayer;
 using Xunit;
@@ -136,6 +137,17 @@ namespace Taldalin.Tests.Taldalin
             Assert.Equal(new[] { "Archive", "Notes" }, FormDriver.Label_Paths());
             Assert.Null(added.TreeView);
             Assert.Single(driver.Messages);
+
+            // A name that is taken is refused and editing starts again; the next name is saved.
+            dbTree.SelectedNode = dbTree.Nodes[0];
+            Menu("addNewToolStripMenuItem");
+            TreeNode again = dbTree.Nodes[0].LastNode;
+            FormDriver.Call(screen, "treeView1_AfterLabelEdit", dbTree, new NodeLabelEditEventArgs(again, "notes"));
+            Assert.Equal("Label is already exist, please add with another name.", driver.Messages[1]);
+            Assert.True(again.IsEditing);
+            dbTree.Controls.OfType<TextBox>().Single().Text = "Taxes";
+            again.EndEdit(false);
+            Assert.Equal(new[] { "Archive", "Notes", "Taxes" }, FormDriver.Label_Paths());
         }
 
         [Fact]

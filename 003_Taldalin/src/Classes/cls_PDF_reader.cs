@@ -49,7 +49,8 @@ namespace Taldalin
                 {
                     foreach (Page page in document.GetPages())
                     {
-                        text.AppendLine(page.Text);
+                        // page.Text runs the lines together; the words joined by spaces keep them apart.
+                        text.AppendLine(string.Join(" ", page.GetWords().Select(word => word.Text)));
                     }
                 }
                 return text.ToString();

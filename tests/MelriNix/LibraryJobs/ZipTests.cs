@@ -7,6 +7,8 @@ namespace Taldalin.Tests.LibraryJobs
 {
     public class ZipTests : LibraryJobTest
     {
+        private const string LockedZip = "UEsDBBQAAQAIAIgFjl3FAw4GFgAAAAgAAAAFACQAYS50eHQKACAAAAAAAAEAGADQcwxAZIvdAdBzDEBki90BvHMMQGSL3QGfATayo331fesasLiQQohfsi8QVB46UEsBAi0AFAABAAgAiAWOXcUDDgYWAAAACAAAAAUAJAAAAAAAAAAAAAAAAAAAAGEudHh0CgAgAAAAAAABABgA0HMMQGSL3QHQcwxAZIvdAbxzDEBki90BUEsFBgAAAAABAAEAVwAAAF0AAAAAAA==";
+
         [Fact]
         public void Create_Zip_and_Extract_ZipFile_carry_a_folder_tree()
         {
@@ -40,6 +42,12 @@ namespace Taldalin.Tests.LibraryJobs
                 Assert.Equal("q.png", File.ReadAllText(Path.Combine(unzipped, "Photos", "2024", "q.png")));
                 Assert.Equal("a.txt", File.ReadAllText(Path.Combine(unzipped, "a.txt")));
                 Assert.Equal("", zip.Create_Zip_For_Email(new ArrayList { Path.Combine(source, "Photos") }, output, ""));
+
+                // "bad404" passes this zip's one-byte password check and then fails the CRC.
+                string locked = Path.Combine(output, "locked.zip");
+                File.WriteAllBytes(locked, System.Convert.FromBase64String(LockedZip));
+                Assert.Equal(-1, zip.Extract_ZipFile(locked, output, "bad404", ""));
+                Assert.Empty(Directory.GetFiles(Path.Combine(output, "locked")));
             }
         }
     }

@@ -294,6 +294,26 @@ namespace Taldalin.Tests.Taldalin.QuickSearch
             Assert.Equal("G", rows.Single(i => i.SubItems[1].Text == folderC + ".txt").SubItems[8].Text);
         }
 
+        [Fact]
+        public void Zip_then_unzip_the_selected_item_beside_it()
+        {
+            File.WriteAllText(Path.Combine(folderC, "n.txt"), "note");
+            Search("Tax");
+            Select(folderC);
+            Call("zIPUnzipToolStripMenuItem_Click");
+            string zip = folderC + ".zip";
+            File.Delete(Path.Combine(folderC, "n.txt"));
+            using (cls_Label labels = new cls_Label())
+            {
+                labels.Attach_Personal_Label(new ArrayList { zip + "|1" }, new ArrayList { tax.ToString() });
+            }
+            Search("Tax");
+            Select(zip);
+            Call("zIPUnzipToolStripMenuItem_Click");
+            Assert.Equal("Unzipped to " + folderC, messages.Last());
+            Assert.Equal("note", File.ReadAllText(Path.Combine(folderC, "n.txt")));
+        }
+
         private static T Find<T>(Form f, string name) where T : Control
         {
             return Readfiles.ReadfilesTest.Find<T>(f, name);

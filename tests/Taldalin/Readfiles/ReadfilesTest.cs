@@ -154,6 +154,21 @@ namespace Taldalin.Tests.Readfiles
             return path;
         }
 
+        /// <summary>A PDF file with one text line for each of lines.</summary>
+        protected string MakePdf(string relative, params string[] lines)
+        {
+            UglyToad.PdfPig.Writer.PdfDocumentBuilder builder = new UglyToad.PdfPig.Writer.PdfDocumentBuilder();
+            UglyToad.PdfPig.Writer.PdfPageBuilder page = builder.AddPage(UglyToad.PdfPig.Content.PageSize.A4);
+            UglyToad.PdfPig.Writer.PdfDocumentBuilder.AddedFont font = builder.AddStandard14Font(UglyToad.PdfPig.Fonts.Standard14Fonts.Standard14Font.Helvetica);
+            for (int i = 0; i < lines.Length; i++)
+            {
+                page.AddText(lines[i], 12, new UglyToad.PdfPig.Core.PdfPoint(25, 700 - 20 * i), font);
+            }
+            string path = Path.Combine(Files, relative);
+            File.WriteAllBytes(path, builder.Build());
+            return path;
+        }
+
         /// <summary>Ticks the folders in the folder tree, as the user does.</summary>
         protected void TickFolders(params string[] folders)
         {

@@ -42,10 +42,11 @@ namespace Taldalin.Tests.Readfiles
         [Fact]
         public void AI_summary_is_stored_shown_and_listed_under_document_summaries()
         {
-            string doc = MakeFile("doc.txt", Text);
+            // A PDF with a sentence on each line: its lines are read as separate sentences.
+            string doc = MakePdf("doc.pdf", Text.Split(new[] { ". " }, StringSplitOptions.None).Select(line => line.TrimEnd('.') + ".").ToArray());
             Open();
             ListFolder();
-            Select("doc.txt");
+            Select("doc.pdf");
             Click("btnAISummary_Click");
             string summary = Get<RichTextBox>("rtb_FileDetails").Text;
             Assert.Contains("Labels make files easy to find.", summary);
@@ -102,7 +103,8 @@ namespace Taldalin.Tests.Readfiles
             ListFolder();
             Select("a.zip");
             Click("zIPUnzipToolStripMenuItem_Click");
-            Assert.Equal("hello", File.ReadAllText(Directory.GetFiles(Path.Combine(Files, "a"), "a.txt", SearchOption.AllDirectories).Single()));
+            Assert.Equal("hello", File.ReadAllText(Path.Combine(Files, "a", "a.txt")));
+            Assert.Equal("MessageBoxForm: Unzipped to " + Path.Combine(Files, "a"), Messages.Last());
         }
 
         [Fact]

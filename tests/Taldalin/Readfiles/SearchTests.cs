@@ -5,7 +5,6 @@ using System.IO.Compression;
 using System.Linq;
 using System.Windows.Forms;
 using MelriNix.Classes;
-using UglyToad.PdfPig.Writer;
 using Xunit;
 
 namespace Taldalin.Tests.Readfiles
@@ -27,14 +26,6 @@ namespace Taldalin.Tests.Readfiles
             }
         }
 
-        private void MakePdf(string relative, string text)
-        {
-            PdfDocumentBuilder builder = new PdfDocumentBuilder();
-            PdfPageBuilder page = builder.AddPage(UglyToad.PdfPig.Content.PageSize.A4);
-            page.AddText(text, 12, new UglyToad.PdfPig.Core.PdfPoint(25, 700), builder.AddStandard14Font(UglyToad.PdfPig.Fonts.Standard14Fonts.Standard14Font.Helvetica));
-            File.WriteAllBytes(Path.Combine(Files, relative), builder.Build());
-        }
-
         [Fact]
         public void Keyword_in_content_finds_text_pdf_and_docx_files_in_sub_folders()
         {
@@ -42,7 +33,7 @@ namespace Taldalin.Tests.Readfiles
             MakeFile("other.txt", "nothing here");
             string sub = MakeFile("sub/deep.txt", "Invoice again");
             MakeDocx("letter.docx", "Your invoice is attached");
-            MakePdf("scan.pdf", "Invoice number 7");
+            MakePdf("scan.pdf", "Invoice number 7", "Paid");
             Open();
             TickFolders(Files);
             Control<TextBox>("txtKeyword").Text = "invoice";
@@ -50,6 +41,10 @@ namespace Taldalin.Tests.Readfiles
             Click("cmdListFilesInFolder_Click");
 
             Assert.Equal(new[] { "deep.txt", "letter.docx", "notes.txt", "scan.pdf" }, Listed().Select(Path.GetFileName).OrderBy(n => n).ToArray());
+            Control<TextBox>("txtKeyword").Text = "7 paid";
+            Click("cmdListFilesInFolder_Click");
+            Assert.Equal(new[] { "scan.pdf" }, Listed().Select(Path.GetFileName).ToArray());
+            Control<TextBox>("txtKeyword").Text = "invoice";
 
             Control<CheckBox>("chkIncludeSubFolders").Checked = false;
             Click("cmdListFilesInFolder_Click");
@@ -76,6 +71,10 @@ namespace Taldalin.Tests.Readfiles
             Control<CheckBox>("chkImage").Checked = true;
             Click("cmdListFilesInFolder_Click");
             Assert.Equal(new[] { "tax.jpg" }, Listed().Select(Path.GetFileName).ToArray());
+            // A name that holds only a later keyword is found too.
+            Control<TextBox>("txtKeyword").Text = "holiday,tax";
+            Click("cmdListFilesInFolder_Click");
+            Assert.Equal(new[] { "holiday.jpg", "tax.jpg" }, Listed().Select(Path.GetFileName).OrderBy(n => n).ToArray());
         }
 
         [Fact]
@@ -157,13 +156,29 @@ namespace Taldalin.Tests.Readfiles
             Outlook.MailItem miss = (Outlook.MailItem)inbox.Items.Add(Outlook.OlItemType.olMailItem);
             miss.Subject = "Lunch";
             miss.Body = "at noon";
+            Outlook.MailItem old = (Outlook.MailItem)inbox.Items.Add(Outlook.OlItemType.olMailItem);
+            old.Subject = "Old budget";
+            old.Body = "budget";
+            old.ReceivedTime = DateTime.Now.AddYears(-2);
+            Outlook.MailItem big = (Outlook.MailItem)inbox.Items.Add(Outlook.OlItemType.olMailItem);
+            big.Subject = "Big budget";
+            big.Body = "budget " + new string('x', 600 * 1024);
             Open();
             Control<CheckBox>("chkOutlook").Checked = true;
             Pump();
             Control<TreeView>("trviewMailFolder").Nodes.Find(inbox.EntryID, true)[0].Checked = true;
             Control<TextBox>("txtKeyword").Text = "budget";
             Click("cmdListFilesInFolder_Click");
-            Assert.Equal(new[] { "Quarterly figures" }, Listed().ToArray());
+            Assert.Equal(new[] { "Big budget", "Old budget", "Quarterly figures" }, Listed().OrderBy(n => n).ToArray());
+
+            Control<RadioButton>("radiolastweek").Checked = true;
+            Click("cmdListFilesInFolder_Click");
+            Assert.Equal(new[] { "Big budget", "Quarterly figures" }, Listed().OrderBy(n => n).ToArray());
+
+            Control<RadioButton>("radioAnyDate").Checked = true;
+            Control<RadioButton>("radiomorethan1mb").Checked = true;
+            Click("cmdListFilesInFolder_Click");
+            Assert.Equal(new[] { "Big budget" }, Listed().ToArray());
         }
 
         [Fact]
