@@ -44,7 +44,7 @@ namespace MelriNix.Classes
 
                     // Only the last segment of the source path is kept, so two local sources that
                     // share a final folder name are merged into one destination folder.
-                    DirectoryInfo diSourceLocalPath = new DirectoryInfo(diLocalBackupLocationPath.FullName.ToString() + "\\" + dirinfo.Name.ToString());
+                    DirectoryInfo diSourceLocalPath = new DirectoryInfo(diLocalBackupLocationPath.FullName.ToString() + "\\" + dirinfo.Name.ToString().Replace(":", "").Replace("\\", ""));
                     if (!diSourceLocalPath.Exists)
                     {
                         diSourceLocalPath.Create();
