@@ -41,7 +41,8 @@ namespace Taldalin.Tests.LibraryJobs
                 string unzipped = Path.Combine(output, Path.GetFileNameWithoutExtension(name));
                 Assert.Equal("q.png", File.ReadAllText(Path.Combine(unzipped, "Photos", "2024", "q.png")));
                 Assert.Equal("a.txt", File.ReadAllText(Path.Combine(unzipped, "a.txt")));
-                Assert.Equal("", zip.Create_Zip_For_Email(new ArrayList { Path.Combine(source, "Photos") }, output, ""));
+                string folderOnly = zip.Create_Zip_For_Email(new ArrayList { Path.Combine(source, "Photos") }, output, "");
+                Assert.Equal(2, zip.Extract_ZipFile(Path.Combine(output, folderOnly), output, "", ""));
 
                 // "bad404" passes this zip's one-byte password check and then fails the CRC.
                 string locked = Path.Combine(output, "locked.zip");

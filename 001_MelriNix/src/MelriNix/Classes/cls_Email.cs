@@ -123,18 +123,18 @@ namespace MelriNix.Classes
                     else if (System.IO.Directory.Exists(s.Trim()))
                     {
                         // A directory is added under its own name as a folder inside the zip. Its
-                        // result is not saved in success.
+                        // result is saved in success.
                         string s1 = System.IO.Path.GetFileName(s) + "\\";
                         ZipObject.PathPrefix = s1;
                         ZipObject.AppendFromDir = s + "\\";
-                        ZipObject.AppendFiles("*", true);
+                        success = ZipObject.AppendFiles("*", true);
 
                     }
                 }
 
 
-                // success reflects only the last file append. If only directories were added, it
-                // stays false and no zip is written.
+                // success reflects only the last file or directory append. If it failed, no zip
+                // is written.
                 if (success == false)
                 {
                     return "";
@@ -341,7 +341,7 @@ namespace MelriNix.Classes
                 // The remote folder mirrors the local file's folder relative to the backup root,
                 // placed under a folder named after the root. Example: root D:\Bk with file
                 // D:\Bk\a\f.txt gives Bk/\a, which becomes Bk//a.
-                string strFolderName = Path.GetDirectoryName(strLocalPath).Replace(strBackup_path, "");
+                string strFolderName = Path.GetDirectoryName(strLocalPath).Replace(strBackup_path.TrimEnd('\\'), "");
                 if (strBackup_path.EndsWith("\\"))
                 {
                     strFolderName = Path.GetFileNameWithoutExtension(strBackup_path.Substring(0, strBackup_path.Length - 1)) + "/" + strFolderName.Replace("\\", "/");
@@ -497,6 +497,7 @@ namespace MelriNix.Classes
                 ftp.Hostname = strFTPHost.Trim();
                 ftp.Username = strFTPUsername.Trim();
                 ftp.Password = strFTPPassword.Trim();
+                ftp.Passive = isFTPPassiveMode;
 
                 // Connect and login to the FTP server.
                 bool success1 = ftp.Connect();
