@@ -1178,7 +1178,7 @@ namespace MelriNix.Classes
             }
             catch (Exception ex)
             {
-                throw ex;
+                ErrorReport(ex.ToString());
             }
             finally
             {
