@@ -39,6 +39,9 @@ namespace MelriNix.Classes1
         dwFileAttributes, ref SHFILEINFO psfi, uint cbSizeFileInfo,
         uint uFlags);
 
+        [DllImport("user32.dll")]
+        private static extern bool DestroyIcon(IntPtr hIcon);
+
         /// <summary>
         /// Adds the file's small shell icon to imgList and returns a per-instance counter. That
         /// counter matches the image's index only if this instance made every addition to imgList.
@@ -48,12 +51,16 @@ namespace MelriNix.Classes1
             SHFILEINFO FileInfo = new SHFILEINFO();
 
             // Get the small icon handle
-            SHGetFileInfo(srtFileName, 0, ref FileInfo,
+            IntPtr hResult = SHGetFileInfo(srtFileName, 0, ref FileInfo,
              (uint)Marshal.SizeOf(FileInfo),
              SHGFI_ICON | SHGFI_SMALLICON);
 
+            if (hResult == IntPtr.Zero || FileInfo.hIcon == IntPtr.Zero)
+                return -1;
+
             Icon icon = Icon.FromHandle(FileInfo.hIcon);
             imgList.Images.Add(icon);
+            DestroyIcon(FileInfo.hIcon);
             // Post-increment, so the first call returns 0.
             return nIndex++;
         }
