@@ -177,6 +177,8 @@ namespace Taldalin
             string strbg = "";
             for (int i = 0; i <= strtaskdata1.Length - 2; i++)
             {
+                if (i > 0)
+                    strbg += "(";
                 strbg += strtaskdata1[i].ToString();
                 boolexist = true;
             }

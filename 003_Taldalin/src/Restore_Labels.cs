@@ -214,8 +214,8 @@ namespace Taldalin
             {
                 string[] strtaskdata1;
                 // Everything from the last '(' on is dropped, and the pieces before it are joined
-                // without their '(' characters. "Work (3)" gives "Work " (callers trim), "A(b)
-                // (2)" gives "Ab) ", and text with no '(' comes back whole. Split never returns an
+                // with their '(' characters kept. "Work (3)" gives "Work " (callers trim), "A(b)
+                // (2)" gives "A(b) ", and text with no '(' comes back whole. Split never returns an
                 // empty array, so the Length check always passes.
                 strtaskdata1 = node1.Text.Split('(');
                 bool boolexist = false;
@@ -225,6 +225,8 @@ namespace Taldalin
                     strbg = "";
                     for (int i = 0; i <= strtaskdata1.Length - 2; i++)
                     {
+                        if (i > 0)
+                            strbg += "(";
                         strbg += strtaskdata1[i].ToString();
                         boolexist = true;
                     }
@@ -756,7 +758,7 @@ namespace Taldalin
                     else if (treeView1.SelectedNode.Text.Trim() != "")
                     {
                         string[] strtaskdata1;
-                        // Unlike GetNodeText, the pieces are rejoined with '(' and the last one
+                        // As in GetNodeText, the pieces are rejoined with '(' and the last one
                         // trimmed, so inner brackets survive: "Work (a) (3)" becomes "Work (a) ".
                         // The count is stripped so only the name is edited; AfterLabelEdit puts it
                         // back from the database.

@@ -175,7 +175,7 @@ namespace Taldalin.Tests.Taldalin
         {
             using (Label_dbl labels = new Label_dbl())
             {
-                labels.Label_Master_Insert("Ideas", 2);
+                labels.Label_Master_Insert("Ideas (old)", 2);
             }
             FormDriver.Call(screen, "lable_add_Load", screen, System.EventArgs.Empty);
             dbTree.SelectedNode = FormDriver.Find(dbTree, "Notes");
@@ -183,7 +183,7 @@ namespace Taldalin.Tests.Taldalin
             dbTree.SelectedNode = FormDriver.Find(dbTree, "Archive");
             Menu("pasteToolStripMenuItem");
             Assert.Empty(driver.Messages);
-            Assert.Equal(new[] { "Archive", "Archive/Notes", "Archive/Notes/Ideas", "Notes", "Notes/Ideas" }, FormDriver.Label_Paths());
+            Assert.Equal(new[] { "Archive", "Archive/Notes", "Archive/Notes/Ideas (old)", "Notes", "Notes/Ideas (old)" }, FormDriver.Label_Paths());
         }
 
         [Fact]
