@@ -128,7 +128,7 @@ public partial class readfiles_2 : System.Windows.Forms.Form
                                                 // test was applied. Only 0 and 1 let the record go
                                                 // further.
                                                 icountlabelmatch = dv_Comment_Label.Count;
-                                                if (totlabels > 0 && icountlabelmatch > 0)
+                                                if (totlabels > 0)
                                                 {
                                                     // Example: with totlabels = 3, a path carrying 3 of
                                                     // the labels gives 1, and a path carrying 2 of them
@@ -335,10 +335,10 @@ public partial class readfiles_2 : System.Windows.Forms.Form
                                                             }
                                                         }
                                                     
-                                                    // In OR mode this block leaves the token loop after
-                                                    // the first token whatever its result, and always
-                                                    // marks a pass with 0/0.
-                                                    if (KeywordOR)
+                                                    // In OR mode this block leaves the token loop at
+                                                    // the first token with a stored comment and marks
+                                                    // a pass with 0/0.
+                                                    if (iCountCriteria > 0 && KeywordOR)
                                                     {
                                                         iTotCriteria = 0;
                                                         iCountCriteria = 0;
@@ -536,12 +536,13 @@ public partial class readfiles_2 : System.Windows.Forms.Form
                                                 // boolSearchinFileName.
                                                 if (boolSearchinFileName)
                                                 {
+                                                    iTotCriteria = 0;
+                                                    iCountCriteria = 0;
                                                     for (int i = 0; i <= tokens.Length - 1; i++)
                                                     {
-                                                        // The tally is not reset before this loop. That is
-                                                        // safe in AND mode only because the collapse below
-                                                        // compares the count against tokens.Length and then
-                                                        // overwrites both values.
+                                                        // The tally is reset before this loop so that the
+                                                        // date and size results do not count as keyword
+                                                        // hits.
                                                         iTotCriteria++;
                                                         if (file.Name.ToUpper().Contains(tokens[i].ToUpper().Trim()))
                                                         {
@@ -606,6 +607,8 @@ public partial class readfiles_2 : System.Windows.Forms.Form
 
                                                 // Name-only search: the result of this loop alone
                                                 // decides whether the file passes.
+                                                iTotCriteria = 0;
+                                                iCountCriteria = 0;
                                                 for (int i = 0; i <= tokens.Length - 1; i++)
                                                 {
                                                     iTotCriteria++;
@@ -638,6 +641,7 @@ public partial class readfiles_2 : System.Windows.Forms.Form
                                             {
                                                 // Content-only search: SearchInFiles alone decides
                                                 // whether the file passes.
+                                                iCountCriteria = 0;
                                                 iTotCriteria = tokens.Length;
                                                 if (SearchInFiles(file.FullName.ToUpper(), strKeyword, KeywordOR))
                                                 {
@@ -918,10 +922,9 @@ public partial class readfiles_2 : System.Windows.Forms.Form
 
 
 
-                                                        // Here the loop's early exit in OR mode depends on
-                                                        // intresultcounter, not on this record's own hit
-                                                        // count.
-                                                        if (intresultcounter > 0 && KeywordOR)
+                                                        // In OR mode the loop stops at the first token with
+                                                        // a stored comment and marks a pass.
+                                                        if (iCountCriteria > 0 && KeywordOR)
                                                         {
                                                             iTotCriteria = 0;
                                                             iCountCriteria = 0;
@@ -1042,13 +1045,13 @@ public partial class readfiles_2 : System.Windows.Forms.Form
                                             chk = false;
 
 
-                                            // The duplicate key for folders is dir.Name, the
-                                            // folder's name without its parent path.
+                                            // The duplicate key for folders is dir.FullName, the
+                                            // folder's full path.
                                             if (arychkduplicate.Count <= 0)
                                             {
                                                 chk = false;
                                             }
-                                            else if (arychkduplicate.Contains(dir.Name.ToString()))
+                                            else if (arychkduplicate.Contains(dir.FullName.ToString()))
                                             {
                                                 chk = true;
                                             }
@@ -1058,7 +1061,7 @@ public partial class readfiles_2 : System.Windows.Forms.Form
 
                                             if (chk == false)
                                             {
-                                                arychkduplicate.Add(dir.Name.ToString());
+                                                arychkduplicate.Add(dir.FullName.ToString());
                                                 // Counting subfolders and files reads the directory
                                                 // again here. An error there is caught by the
                                                 // surrounding catch, and the row is not added.
@@ -1217,15 +1220,14 @@ public partial class readfiles_2 : System.Windows.Forms.Form
                                             }
 
                                         }
-                                        // For mail, the size test overwrites the tally with 1
-                                        // rather than adding to it.
+                                        // For mail, the size test adds to the tally.
                                         if (iTotCriteria == iCountCriteria)
                                         {
                                             if ((intFileSizeType > 0))
                                             {
-                                                iTotCriteria = 1;
+                                                iTotCriteria++;
                                                 if (isMailbySize(intFileSizeType, oMailItem, intFileSize))
-                                                    iCountCriteria = 1;
+                                                    iCountCriteria++;
                                             }
                                         }
 
@@ -1240,9 +1242,10 @@ public partial class readfiles_2 : System.Windows.Forms.Form
                                                 {
                                                     try
                                                     {
-                                                        // The tally is not reset here, so it still carries
-                                                        // the date/size values. In AND mode the collapse
-                                                        // below overwrites them.
+                                                        // The tally is reset here so that the date/size
+                                                        // values do not count as keyword hits.
+                                                        iTotCriteria = 0;
+                                                        iCountCriteria = 0;
                                                         for (int i = 0; i <= tokens.Length - 1; i++)
                                                         {
                                                             iTotCriteria++;
@@ -1278,6 +1281,8 @@ public partial class readfiles_2 : System.Windows.Forms.Form
                                                 }
                                                 else
                                                 {
+                                                    iTotCriteria = 0;
+                                                    iCountCriteria = 0;
                                                     for (int i = 0; i <= tokens.Length - 1; i++)
                                                     {
                                                         iTotCriteria++;

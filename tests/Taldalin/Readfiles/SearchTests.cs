@@ -142,6 +142,19 @@ namespace Taldalin.Tests.Readfiles
             Control<TextBox>("txtKeyword").Text = "invoice";
             Click("cmdListFilesInFolder_Click");
             Assert.Equal(new[] { b }, Listed().ToArray());
+
+            // Labelled folders of the same name in two places are both listed.
+            string first = Directory.CreateDirectory(Path.Combine(Files, "x", "Reports")).FullName;
+            string second = Directory.CreateDirectory(Path.Combine(Files, "y", "Reports")).FullName;
+            using (cls_Label labels = new cls_Label())
+            {
+                labels.Attach_Personal_Label(new ArrayList { first + "|2", second + "|2" }, new ArrayList { blue.ToString() });
+            }
+            search.Nodes.Find(blue.ToString(), true)[0].Checked = true;
+            Control<CheckBox>("chkSearchInComments").Checked = false;
+            Control<TextBox>("txtKeyword").Text = "";
+            Click("cmdListFilesInFolder_Click");
+            Assert.Equal(new[] { b, first, second }, Listed().OrderBy(p => p).ToArray());
         }
 
         [Fact]
