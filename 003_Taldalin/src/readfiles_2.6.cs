@@ -1164,7 +1164,7 @@ namespace Taldalin
 
         private void listView_files_GiveFeedback(object sender, GiveFeedbackEventArgs e)
         {
-            MessageBox.Show("testing");
+            e.UseDefaultCursors = true;
         }
 
         /// <summary>
