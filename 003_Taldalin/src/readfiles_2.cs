@@ -1028,7 +1028,7 @@ namespace Taldalin
             string strReturn = "";
             try
             {
-                if (this.trviewMailFolder.InvokeRequired)
+                if (!this.trviewMailFolder.InvokeRequired)
                 {
                     TreeNode[] foundNodes = trviewMailFolder.Nodes.Find(nodename, true);
                     if (foundNodes != null && foundNodes.Length > 0)
@@ -1041,7 +1041,7 @@ namespace Taldalin
                 else
                 {
                     OutlokStoreID ddd = new OutlokStoreID(getOullokStoreID);
-                    trviewMailFolder.Invoke(ddd, new Object[] { nodename });
+                    strReturn = (string)trviewMailFolder.Invoke(ddd, new Object[] { nodename });
                 }
                 return strReturn;
             }
