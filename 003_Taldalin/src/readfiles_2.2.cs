@@ -366,6 +366,8 @@ namespace Taldalin
 									{
 										if (boolSearchinFileName)
 										{
+											this.intsearchcounter = 0;
+											this.intresultcounter = 0;
 											for (int j = 0; j <= array.Length - 1; j++)
 											{
 												this.intsearchcounter++;
@@ -437,6 +439,8 @@ namespace Taldalin
 									}
 									else if (boolSearchinFileName && !IsSearchInContent)
 									{
+										this.intsearchcounter = 0;
+										this.intresultcounter = 0;
 										for (int j = 0; j <= array.Length - 1; j++)
 										{
 											this.intsearchcounter++;

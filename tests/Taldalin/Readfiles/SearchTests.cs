@@ -64,6 +64,8 @@ namespace Taldalin.Tests.Readfiles
             Control<CheckBox>("chkSearchFileName").Checked = true;
             Control<TextBox>("txtKeyword").Text = "tax,2021";
             Control<RadioButton>("radioKeyAnd").Checked = true;
+            // A date criterion that passes is not counted as a keyword hit.
+            Control<RadioButton>("radiopastmonth").Checked = true;
             Click("cmdListFilesInFolder_Click");
             Assert.Equal(new[] { "tax 2021.doc" }, Listed().Select(Path.GetFileName).ToArray());
 
