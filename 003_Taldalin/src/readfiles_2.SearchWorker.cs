@@ -36,7 +36,7 @@ namespace Taldalin
                 string extention = (e.Argument as System.Collections.ArrayList)[1].ToString();
                 string keywords = (e.Argument as System.Collections.ArrayList)[2].ToString();
                 // Slot 3 is filled from chkSearchInContent.Checked by the click handler.
-                bool insearchfilenames = System.Convert.ToBoolean((e.Argument as System.Collections.ArrayList)[3]);
+                bool isSearchInContent = System.Convert.ToBoolean((e.Argument as System.Collections.ArrayList)[3]);
 
                 // Slot 4 is 0 for any size, 1, 2 or 3 for the fixed size radios, and 4 or 5 for a
                 // typed size depending on cmbSizeType.
@@ -59,13 +59,13 @@ namespace Taldalin
                 bool isSearchCommentVal = System.Convert.ToBoolean((int)(e.Argument as System.Collections.ArrayList)[9]);
                 // Slots 10 to 16 are filled in this order: chkSearchFileName, chkOutlook, radioOR,
                 // rdoFolders, radioKeyOr, MailFoldersValue, chkBookmarkSearch.
-                bool isSearchInContents = System.Convert.ToBoolean((e.Argument as System.Collections.ArrayList)[10]); ;
+                bool isSearchInFileName = System.Convert.ToBoolean((e.Argument as System.Collections.ArrayList)[10]); ;
                 bool isOutlook = System.Convert.ToBoolean((e.Argument as System.Collections.ArrayList)[11]);
-                bool isDuplicateCheck = System.Convert.ToBoolean((e.Argument as System.Collections.ArrayList)[12]);
-                bool isBookmarkSearch = System.Convert.ToBoolean((e.Argument as System.Collections.ArrayList)[13]);
+                bool isLabelOR = System.Convert.ToBoolean((e.Argument as System.Collections.ArrayList)[12]);
+                bool isFolderSearch = System.Convert.ToBoolean((e.Argument as System.Collections.ArrayList)[13]);
 
                 bool isORCondition = System.Convert.ToBoolean((e.Argument as System.Collections.ArrayList)[14]);
-                bool rdbo_Folder_IsClicked = System.Convert.ToBoolean((e.Argument as System.Collections.ArrayList)[16]);
+                bool isBookmarkSearch = System.Convert.ToBoolean((e.Argument as System.Collections.ArrayList)[16]);
 
                 // totlabels, arychkduplicate and tblPath are form fields shared by all search
                 // runs, so they are reset here before any reading starts.
@@ -78,7 +78,7 @@ namespace Taldalin
                 arychkduplicate = new System.Collections.ArrayList();
                 CreateColumn_tblPath();
 
-                if (isBookmarkSearch == false)
+                if (isFolderSearch == false)
                 {
                     if (labelid_Search.Trim() != "")
                     {
@@ -88,7 +88,7 @@ namespace Taldalin
                         mLocations = labelid_Search.Split(',');
                         totlabels = mLocations.Length;
                     }
-                    if (isSearchInContents == true)
+                    if (isSearchInFileName == true)
                     {
                         keywords_forPath = genarateExtention(keywords);
                     }
@@ -102,20 +102,20 @@ namespace Taldalin
                         strextension = strextension.Replace("''", "'");
                     }
 
-                    if (labelid_Search.Trim() != "" || isSearchCommentVal == true || rdbo_Folder_IsClicked == true)
+                    if (labelid_Search.Trim() != "" || isSearchCommentVal == true || isBookmarkSearch == true)
                     {
                         // The label and comment query runs before any folder walk. Its DataSet is
                         // kept in the ds_Comment_Label field and filtered at the end of this
                         // method.
-                        using (MelriNix.Classes.cls_Label cls_lbl = new MelriNix.Classes.cls_Label()) {ds_Comment_Label = cls_lbl.Document_Search(labelid_Search.Trim(), rdbo_Folder_IsClicked, isSearchCommentVal, keywords, path, strextension, isDuplicateCheck, isORCondition);}
+                        using (MelriNix.Classes.cls_Label cls_lbl = new MelriNix.Classes.cls_Label()) {ds_Comment_Label = cls_lbl.Document_Search(labelid_Search.Trim(), isBookmarkSearch, isSearchCommentVal, keywords, path, strextension, isLabelOR, isORCondition);}
                     }
                 }
 
-                if (isBookmarkSearch == true)
+                if (isFolderSearch == true)
                 {
                     foreach (System.String item in folders)
                     {
-                        ReadFolders(item.Trim(), insearchfilenames, sizecondition, size, datecondition, d_from, d_to, rdoSearch, isSearchInContents, keywords, System.Convert.ToBoolean((e.Argument as System.Collections.ArrayList)[14]));
+                        ReadFolders(item.Trim(), isSearchInContent, sizecondition, size, datecondition, d_from, d_to, rdoSearch, isSearchInFileName, keywords, System.Convert.ToBoolean((e.Argument as System.Collections.ArrayList)[14]));
                     }
                 }
                 else
@@ -131,41 +131,41 @@ namespace Taldalin
                     isInSearchContentNotCheck = true;
                     // Folder reading is skipped whenever labels are chosen; those results come
                     // from the label query instead.
-                    if (totlabels <= 0 && rdoSearch >= 0 && rdbo_Folder_IsClicked==false)
+                    if (totlabels <= 0 && rdoSearch >= 0 && isBookmarkSearch==false)
                     {
                         // The two blocks below act as one rule. When rdoSearch is at least 1 and
                         // path is not blank, folders are read only if at least one of the two
                         // search flags is set. Otherwise the flag stays true.
-                        if ((rdoSearch >= 1) && (path.Trim() != "") && (isBookmarkSearch == false))
+                        if ((rdoSearch >= 1) && (path.Trim() != "") && (isFolderSearch == false))
                         {
-                            if ((!isSearchInContents) || (!insearchfilenames))
+                            if ((!isSearchInFileName) || (!isSearchInContent))
                             {
                                 isInSearchContentNotCheck = false;
                             }
                         }
-                        if ((rdoSearch >= 1) && (path.Trim() != "") && (isBookmarkSearch == false))
+                        if ((rdoSearch >= 1) && (path.Trim() != "") && (isFolderSearch == false))
                         {
-                            if ((isSearchInContents) || (insearchfilenames))
+                            if ((isSearchInFileName) || (isSearchInContent))
                             {
                                 isInSearchContentNotCheck = true;
                             }
                         }
 
-                        if ((isInSearchContentNotCheck == true) && (isBookmarkSearch == false))
+                        if ((isInSearchContentNotCheck == true) && (isFolderSearch == false))
                         {
                             foreach (System.String item in folders)
                             {
-                                ReadFiles(item.Trim(), extention, keywords, insearchfilenames, sizecondition, size, datecondition, d_from, d_to, rdoSearch, isSearchInContents, keywords_forPath, System.Convert.ToBoolean((e.Argument as System.Collections.ArrayList)[14]));
+                                ReadFiles(item.Trim(), extention, keywords, isSearchInContent, sizecondition, size, datecondition, d_from, d_to, rdoSearch, isSearchInFileName, keywords_forPath, System.Convert.ToBoolean((e.Argument as System.Collections.ArrayList)[14]));
                             }
                         }
                     }
                 }
-                if (isBookmarkSearch == false)
+                if (isFolderSearch == false)
                 {
                     // This filter runs after the folder and Outlook passes, so the label query
                     // results are added on top of whatever they produced. It needs at least one
                     // row in the first table.
-                    if ((totlabels > 0 || rdoSearch != 0) || rdbo_Folder_IsClicked != false) { if (ds_Comment_Label != null && ds_Comment_Label.Tables[0] != null && ds_Comment_Label.Tables[0].Rows.Count > 0) { FilterBY_Other_Than_Database(ds_Comment_Label, keywords, isORCondition, insearchfilenames, isSearchInContents, sizecondition, size, datecondition, d_from, d_to, isOutlook, System.Convert.ToString((e.Argument as System.Collections.ArrayList)[15])); } }
+                    if ((totlabels > 0 || rdoSearch != 0) || isBookmarkSearch != false) { if (ds_Comment_Label != null && ds_Comment_Label.Tables[0] != null && ds_Comment_Label.Tables[0].Rows.Count > 0) { FilterBY_Other_Than_Database(ds_Comment_Label, keywords, isORCondition, isSearchInContent, isSearchInFileName, sizecondition, size, datecondition, d_from, d_to, isOutlook, System.Convert.ToString((e.Argument as System.Collections.ArrayList)[15])); } }
                 }
             }
             catch (Exception ex)
