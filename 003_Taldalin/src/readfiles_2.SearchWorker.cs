@@ -418,7 +418,7 @@ namespace Taldalin
                 // At most 10 items are opened. A larger selection shows this notice and then opens
                 // the first 10.
                 if (listView_files.SelectedIndices.Count > DisplayLimit) { MessageBox.Show("Not allow to open more " + DisplayLimit + " files/folders/emails at a time, it will open first "+ DisplayLimit + " files/folders/email"); }
-                using (MelriNix.Classes.cls_Manage_files n = new MelriNix.Classes.cls_Manage_files()) {
+                using (MelriNix.Classes.cls_Manage_files objManageFile = new MelriNix.Classes.cls_Manage_files()) {
                     for (int i = 0; i < listView_files.SelectedIndices.Count; i++) {
                         if (i == DisplayLimit) { return; }
                         string id = "";
@@ -435,7 +435,7 @@ namespace Taldalin
                             // arrlist is indexed with the list view's selected index, so the two
                             // must stay in the same order. Column 1 holds the full path.
                             string path = ((ListViewItem)arrlist[listView_files.SelectedIndices[i]]).SubItems[1].Text.ToString();
-                            n.OpenFileFolder(path);
+                            objManageFile.OpenFileFolder(path);
                         };
                     }
                 }

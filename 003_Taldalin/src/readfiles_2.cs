@@ -1040,8 +1040,8 @@ namespace Taldalin
                 }
                 else
                 {
-                    OutlokStoreID ddd = new OutlokStoreID(getOullokStoreID);
-                    strReturn = (string)trviewMailFolder.Invoke(ddd, new Object[] { nodename });
+                    OutlokStoreID objStoreID = new OutlokStoreID(getOullokStoreID);
+                    strReturn = (string)trviewMailFolder.Invoke(objStoreID, new Object[] { nodename });
                 }
                 return strReturn;
             }
