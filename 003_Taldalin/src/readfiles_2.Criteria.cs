@@ -683,18 +683,13 @@ namespace Taldalin
                 DateTime date;
                 DateTime date2;
 
+                // Only the date part is kept, so the compare is by calendar day.
                 date = f.LastWriteTime.Date;
-                // The rebuild keeps the date with no time part, so the compare is by calendar day.
-                date = new DateTime(date.Year, date.Month, f.LastWriteTime.Date.Day);
-                date = date.Date;
                 date2 = new DateTime(1999, 1, 1);
                 if (DtFiletype == 1)
                 {
                     // The range start is a calendar day. For example, on 10 March it is 3 March.
                     date2 = DateTime.Now.AddDays(-7.0).Date;
-                    date2 = date2.Date;
-                    date2 = new DateTime(date2.Year, date2.Month, date2.Date.Day);
-                    date2 = date2.Date;
                     if (date >= date2 && date <= DateTime.Now.Date)
                     {
                         result = true;
@@ -705,9 +700,6 @@ namespace Taldalin
                     // AddMonths clamps the day. For example, on 31 March the start is 28 or 29
                     // February.
                     date2 = DateTime.Now.AddMonths(-1).Date;
-                    date2 = date2.Date;
-                    date2 = new DateTime(date2.Year, date2.Month, date2.Date.Day);
-                    date2 = date2.Date;
                     if (date >= date2 && date <= DateTime.Now.Date)
                     {
                         result = true;
@@ -716,9 +708,6 @@ namespace Taldalin
                 else if (DtFiletype == 3)
                 {
                     date2 = DateTime.Now.AddYears(-1).Date;
-                    date2 = date2.Date;
-                    date2 = new DateTime(date2.Year, date2.Month, date2.Date.Day);
-                    date2 = date2.Date;
                     if (date >= date2 && date <= DateTime.Now.Date)
                     {
                         result = true;
@@ -729,20 +718,14 @@ namespace Taldalin
                     if (DtFiletype == 4)
                     {
                         date = f.LastWriteTime.Date;
-                        date = new DateTime(date.Year, date.Month, f.LastWriteTime.Date.Day);
-                        date = date.Date;
                     }
                     else if (DtFiletype == 5)
                     {
                         date = f.CreationTime.Date;
-                        date = new DateTime(date.Year, date.Month, f.CreationTime.Date.Day);
-                        date = date.Date;
                     }
                     else if (DtFiletype == 6)
                     {
                         date = f.LastAccessTime.Date;
-                        date = new DateTime(date.Year, date.Month, f.LastAccessTime.Date.Day);
-                        date = date.Date;
                     }
                     // Both bounds are compared as passed in; a DtTo carrying a time of day lets
                     // that whole day through, while a DtFrom with a time excludes earlier hours of
@@ -778,15 +761,10 @@ namespace Taldalin
                 DateTime date2;
 
                 date = f.LastWriteTime.Date;
-                date = new DateTime(date.Year, date.Month, f.LastWriteTime.Date.Day);
-                date = date.Date;
                 date2 = new DateTime(1999, 1, 1);
                 if (DtFiletype == 1)
                 {
                     date2 = DateTime.Now.AddDays(-7.0).Date;
-                    date2 = date2.Date;
-                    date2 = new DateTime(date2.Year, date2.Month, date2.Date.Day);
-                    date2 = date2.Date;
                     if (date >= date2 && date <= DateTime.Now.Date)
                     {
                         result = true;
@@ -795,9 +773,6 @@ namespace Taldalin
                 else if (DtFiletype == 2)
                 {
                     date2 = DateTime.Now.AddMonths(-1).Date;
-                    date2 = date2.Date;
-                    date2 = new DateTime(date2.Year, date2.Month, date2.Date.Day);
-                    date2 = date2.Date;
                     if (date >= date2 && date <= DateTime.Now.Date)
                     {
                         result = true;
@@ -806,9 +781,6 @@ namespace Taldalin
                 else if (DtFiletype == 3)
                 {
                     date2 = DateTime.Now.AddYears(-1).Date;
-                    date2 = date2.Date;
-                    date2 = new DateTime(date2.Year, date2.Month, date2.Date.Day);
-                    date2 = date2.Date;
                     if (date >= date2 && date <= DateTime.Now.Date)
                     {
                         result = true;
@@ -819,20 +791,14 @@ namespace Taldalin
                     if (DtFiletype == 4)
                     {
                         date = f.LastWriteTime.Date;
-                        date = new DateTime(date.Year, date.Month, f.LastWriteTime.Date.Day);
-                        date = date.Date;
                     }
                     else if (DtFiletype == 5)
                     {
                         date = f.CreationTime.Date;
-                        date = new DateTime(date.Year, date.Month, f.CreationTime.Date.Day);
-                        date = date.Date;
                     }
                     else if (DtFiletype == 6)
                     {
                         date = f.LastAccessTime.Date;
-                        date = new DateTime(date.Year, date.Month, f.LastAccessTime.Date.Day);
-                        date = date.Date;
                     }
                     if (date >= DtFrom && date <= DtTo)
                     {
@@ -868,9 +834,6 @@ namespace Taldalin
                 if (DtFiletype == 1)
                 {
                     date = DateTime.Now.AddDays(-7.0).Date;
-                    date = date.Date;
-                    date = new DateTime(date.Year, date.Month, date.Date.Day);
-                    date = date.Date;
                     if (FileDate >= date && FileDate <= DateTime.Now.Date)
                     {
                         result = true;
@@ -879,9 +842,6 @@ namespace Taldalin
                 else if (DtFiletype == 2)
                 {
                     date = DateTime.Now.AddMonths(-1).Date;
-                    date = date.Date;
-                    date = new DateTime(date.Year, date.Month, date.Date.Day);
-                    date = date.Date;
                     if (FileDate >= date && FileDate <= DateTime.Now.Date)
                     {
                         result = true;
@@ -890,9 +850,6 @@ namespace Taldalin
                 else if (DtFiletype == 3)
                 {
                     date = DateTime.Now.AddYears(-1).Date;
-                    date = date.Date;
-                    date = new DateTime(date.Year, date.Month, date.Date.Day);
-                    date = date.Date;
                     if (FileDate >= date && FileDate <= DateTime.Now.Date)
                     {
                         result = true;
