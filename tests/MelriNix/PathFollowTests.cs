@@ -41,6 +41,12 @@ namespace Taldalin.Tests.MelriNix
                 Assert.False(File.Exists(renamed));
                 labels.delete_path_FromDatabase(renamed);
                 Assert.Equal(0, Rows(labels, renamed));
+
+                string kept = Directory.CreateDirectory(Path.Combine(TempFolder, "kept")).FullName;
+                File.WriteAllText(Path.Combine(kept, "draft.txt"), "older");
+                File.WriteAllText(old, "newer");
+                labels.MoveFile(old, kept, true);
+                Assert.Equal("newer", File.ReadAllText(Path.Combine(kept, "draft.txt")));
             }
         }
 
@@ -60,6 +66,9 @@ namespace Taldalin.Tests.MelriNix
                 Assert.Equal(3, Rows(labels, "/home/u/Papers/a.txt"));
                 Assert.Equal(3, Rows(labels, "/home/u/Docs2/b.txt"));
                 Assert.Equal(0, Rows(labels, "/home/u/Papers2/b.txt"));
+
+                labels.Update_path_FromDatabase("/home/u/Docs", "", "2", "D");
+                Assert.Equal(3, Rows(labels, "/home/u/Docs2/b.txt"));
             }
         }
 

@@ -362,6 +362,10 @@ namespace MelriNix.Classes
             FileInfo fi = new FileInfo(strSourcepath);
             try
             {
+                if (overwrite && File.Exists(strDestinationPath + "\\" + System.IO.Path.GetFileName(strSourcepath)))
+                {
+                    File.Delete(strDestinationPath + "\\" + System.IO.Path.GetFileName(strSourcepath));
+                }
                 fi.MoveTo(strDestinationPath + "\\" + System.IO.Path.GetFileName(strSourcepath));
 
             }
@@ -1027,7 +1031,10 @@ namespace MelriNix.Classes
                     SetCallbackStatus_SetLabel d = new SetCallbackStatus_SetLabel(Status_SetLabel);
                     lblStatus.Invoke(d, new object[] { strPath, lblStatus });
                 }
-                lblStatus.Text = strPath;
+                else
+                {
+                    lblStatus.Text = strPath;
+                }
             }
             catch
             {
