@@ -41,6 +41,7 @@ namespace Taldalin.Tests.MelriNix
                 Assert.Equal("/srv/b/plan.pdf", Paths(labels.Document_Search(work, false, true, "budget", "", "", true, true)));
                 Assert.Equal("/srv/b/plan.pdf", Paths(labels.Document_Search(work, false, false, "", "/srv|/opt", "'pdf'", true, true)));
                 Assert.Equal("/home/a/notes.doc", Paths(labels.Document_Search(tax, false, false, "", "/home", "'DOC','txt'", true, true)));
+                Assert.Equal("/srv/b/plan.pdf,MAIL01", Paths(labels.Doc_Comments_Label_Search_For_Label_L(work, "LD.Path like '/srv/%'", "'pdf'")));
             }
         }
 

@@ -132,7 +132,8 @@ namespace Taldalin.Tests.Dialogs
             string file = NewFile("src/a.txt");
             string folder = Path.GetDirectoryName(NewFile("src/folder/b.txt"));
             string dest = Directory.CreateDirectory(Path.Combine(TempFolder, "dest")).FullName;
-            int label = Label_With(file + "|1", folder + "|2", Path.Combine(folder, "b.txt") + "|1");
+            string sibling = Path.GetDirectoryName(NewFile("src/folder2/c.txt"));
+            int label = Label_With(file + "|1", folder + "|2", Path.Combine(folder, "b.txt") + "|1", sibling + "|2");
             ArrayList arrlist = new ArrayList { Row("a.txt", file, ".txt"), Row("b.txt", Path.Combine(folder, "b.txt"), ".txt") };
             Label status = new Label();
 
@@ -148,7 +149,7 @@ namespace Taldalin.Tests.Dialogs
             string newFile = Path.Combine(dest, "a.txt");
             string newB = Path.Combine(dest, "folder", "b.txt");
             Assert.True(File.Exists(newFile) && File.Exists(newB) && !File.Exists(file));
-            Assert.Equal(new ArrayList { newFile, Path.Combine(dest, "folder"), newB }, Paths(label));
+            Assert.Equal(new ArrayList { newFile, Path.Combine(dest, "folder"), newB, sibling }, Paths(label));
             Assert.Equal(newFile, ((ListViewItem)arrlist[0]).SubItems[1].Text);
             Assert.Equal(newB, ((ListViewItem)arrlist[1]).SubItems[1].Text);
             Assert.Equal("2 of 2 items moved", status.Text);

@@ -170,16 +170,19 @@ namespace MelriNix.Classes.dbLayer
                                 }
                                 if (doc_type==2)
                                 {
-                                    cmd.CommandText = "Delete from Bookmarks_doc where path like @old_path_like";
-                                    cmd.Parameters.Add(new System.Data.SQLite.SQLiteParameter("@old_path_like", "%" + old_path.Trim() + "%"));
+                                    cmd.CommandText = "Delete from Bookmarks_doc where path = @old_path or path like @old_path_like";
+                                    cmd.Parameters.Add(new System.Data.SQLite.SQLiteParameter("@old_path", old_path.Trim()));
+                                    cmd.Parameters.Add(new System.Data.SQLite.SQLiteParameter("@old_path_like", old_path.Trim() + System.IO.Path.DirectorySeparatorChar + "%"));
                                     cmd.ExecuteNonQuery();
                                     cmd.Parameters.Clear();
-                                    cmd.CommandText = "Delete from Doc_Comments where path like @old_path_like";
-                                    cmd.Parameters.Add(new System.Data.SQLite.SQLiteParameter("@old_path_like", "%" + old_path.Trim() + "%"));
+                                    cmd.CommandText = "Delete from Doc_Comments where path = @old_path or path like @old_path_like";
+                                    cmd.Parameters.Add(new System.Data.SQLite.SQLiteParameter("@old_path", old_path.Trim()));
+                                    cmd.Parameters.Add(new System.Data.SQLite.SQLiteParameter("@old_path_like", old_path.Trim() + System.IO.Path.DirectorySeparatorChar + "%"));
                                     cmd.ExecuteNonQuery();
                                     cmd.Parameters.Clear();
-                                    cmd.CommandText = "Delete from Label_Documents where path like @old_path_like";
-                                    cmd.Parameters.Add(new System.Data.SQLite.SQLiteParameter("@old_path_like", "%" + old_path.Trim() + "%"));
+                                    cmd.CommandText = "Delete from Label_Documents where path = @old_path or path like @old_path_like";
+                                    cmd.Parameters.Add(new System.Data.SQLite.SQLiteParameter("@old_path", old_path.Trim()));
+                                    cmd.Parameters.Add(new System.Data.SQLite.SQLiteParameter("@old_path_like", old_path.Trim() + System.IO.Path.DirectorySeparatorChar + "%"));
                                     cmd.ExecuteNonQuery();
                                 }
                             }
@@ -210,53 +213,53 @@ namespace MelriNix.Classes.dbLayer
                                 if (doc_type == 2)
                                 {
                                     //Bookmarks_doc update
-                                    cmd.CommandText = "Update Bookmarks_doc SET Path=Replace(path,@old_path, @new_path) where Path like @old_path_like";
+                                    cmd.CommandText = "Update Bookmarks_doc SET Path=Replace(path,@old_path, @new_path) where Path = @old_path or Path like @old_path_like";
                                     cmd.Parameters.Add(new System.Data.SQLite.SQLiteParameter("@old_path", old_path.Trim()));
                                     cmd.Parameters.Add(new System.Data.SQLite.SQLiteParameter("@new_path", new_path.Trim()));
-                                    cmd.Parameters.Add(new System.Data.SQLite.SQLiteParameter("@old_path_like", old_path.Trim() + "%"));
+                                    cmd.Parameters.Add(new System.Data.SQLite.SQLiteParameter("@old_path_like", old_path.Trim() + System.IO.Path.DirectorySeparatorChar + "%"));
                                     cmd.ExecuteNonQuery();
                                     cmd.Parameters.Clear();
                                     
                                     
                                     //Doc_Comments update
-                                    cmd.CommandText = "Update Doc_Comments SET Path=Replace(path,@old_path, @new_path) where Path like @old_path_like";
+                                    cmd.CommandText = "Update Doc_Comments SET Path=Replace(path,@old_path, @new_path) where Path = @old_path or Path like @old_path_like";
                                     cmd.Parameters.Add(new System.Data.SQLite.SQLiteParameter("@old_path", old_path.Trim()));
                                     cmd.Parameters.Add(new System.Data.SQLite.SQLiteParameter("@new_path", new_path.Trim()));
-                                    cmd.Parameters.Add(new System.Data.SQLite.SQLiteParameter("@old_path_like", old_path.Trim() + "%"));
+                                    cmd.Parameters.Add(new System.Data.SQLite.SQLiteParameter("@old_path_like", old_path.Trim() + System.IO.Path.DirectorySeparatorChar + "%"));
                                     cmd.ExecuteNonQuery();
                                     cmd.Parameters.Clear();
                                     
                                     //Label_Documents update
-                                    cmd.CommandText = "Update Label_Documents SET Path=Replace(path,@old_path, @new_path) where Path like @old_path_like";
+                                    cmd.CommandText = "Update Label_Documents SET Path=Replace(path,@old_path, @new_path) where Path = @old_path or Path like @old_path_like";
                                     cmd.Parameters.Add(new System.Data.SQLite.SQLiteParameter("@old_path", old_path.Trim()));
                                     cmd.Parameters.Add(new System.Data.SQLite.SQLiteParameter("@new_path", new_path.Trim()));
-                                    cmd.Parameters.Add(new System.Data.SQLite.SQLiteParameter("@old_path_like", old_path.Trim() + "%"));
+                                    cmd.Parameters.Add(new System.Data.SQLite.SQLiteParameter("@old_path_like", old_path.Trim() + System.IO.Path.DirectorySeparatorChar + "%"));
                                     cmd.ExecuteNonQuery();
                                 }
                             }
                             if (mode =="R")
                             {
                                 //Bookmarks_doc update
-                                cmd.CommandText = "Update Bookmarks_doc SET Path=Replace(path,@old_path, @new_path) where Path like @old_path_like";
+                                cmd.CommandText = "Update Bookmarks_doc SET Path=Replace(path,@old_path, @new_path) where Path = @old_path or Path like @old_path_like";
                                 cmd.Parameters.Add(new System.Data.SQLite.SQLiteParameter("@old_path", old_path.Trim()));
                                 cmd.Parameters.Add(new System.Data.SQLite.SQLiteParameter("@new_path", new_path.Trim()));
-                                cmd.Parameters.Add(new System.Data.SQLite.SQLiteParameter("@old_path_like", old_path.Trim() + "%"));
+                                cmd.Parameters.Add(new System.Data.SQLite.SQLiteParameter("@old_path_like", old_path.Trim() + System.IO.Path.DirectorySeparatorChar + "%"));
                                 cmd.ExecuteNonQuery();
                                 cmd.Parameters.Clear();
                                 
                                 //Doc_Comments update
-                                cmd.CommandText = "Update Doc_Comments  SET Path=Replace(path,@old_path, @new_path) where Path  like @old_path_like";
+                                cmd.CommandText = "Update Doc_Comments  SET Path=Replace(path,@old_path, @new_path) where Path = @old_path or Path like @old_path_like";
                                 cmd.Parameters.Add(new System.Data.SQLite.SQLiteParameter("@old_path", old_path.Trim()));
                                 cmd.Parameters.Add(new System.Data.SQLite.SQLiteParameter("@new_path", new_path.Trim()));
-                                cmd.Parameters.Add(new System.Data.SQLite.SQLiteParameter("@old_path_like", old_path.Trim() + "%"));
+                                cmd.Parameters.Add(new System.Data.SQLite.SQLiteParameter("@old_path_like", old_path.Trim() + System.IO.Path.DirectorySeparatorChar + "%"));
                                 cmd.ExecuteNonQuery();
                                 cmd.Parameters.Clear();                                
                                
                                 //Label_Documents update
-                                cmd.CommandText = "Update Label_Documents SET Path=Replace(path,@old_path, @new_path) where Path like @old_path_like";
+                                cmd.CommandText = "Update Label_Documents SET Path=Replace(path,@old_path, @new_path) where Path = @old_path or Path like @old_path_like";
                                 cmd.Parameters.Add(new System.Data.SQLite.SQLiteParameter("@old_path", old_path.Trim()));
                                 cmd.Parameters.Add(new System.Data.SQLite.SQLiteParameter("@new_path", new_path.Trim()));
-                                cmd.Parameters.Add(new System.Data.SQLite.SQLiteParameter("@old_path_like", old_path.Trim() + "%"));
+                                cmd.Parameters.Add(new System.Data.SQLite.SQLiteParameter("@old_path_like", old_path.Trim() + System.IO.Path.DirectorySeparatorChar + "%"));
                                 cmd.ExecuteNonQuery();                               
                             }                            
                             sqlTran.Commit();
@@ -543,7 +546,7 @@ namespace MelriNix.Classes.dbLayer
                                         " WHERE LM.Label_ID IN (" + Label_ID + ") " +
                                         " and LD.File_Extention in(" + FileExt + ") " +
                                         " and " + FilterPath + " " +
-                                        " 'union " +
+                                        " union " +
                                         " SELECT Distinct " +
                                         " Doc_Type_ID,LD.Path,LD.Label_ID,LD.OutlookFolderEntryID, LD.OutlookFolderStoreID " +
                                         " FROM Label_Documents LD left join Label_Master LM on LD.Label_ID =LM.Label_ID " +
@@ -556,7 +559,7 @@ namespace MelriNix.Classes.dbLayer
                                         " WHERE LM.Label_ID IN (" + Label_ID + ") " +
                                         " and LD.File_Extention in(" + FileExt + ") " +
                                         " and " + FilterPath + " " +
-                                        " 'union " +
+                                        " union " +
                                         " SELECT  " +
                                         " Doc_Type_ID,LD.Path,LD.Label_ID,LD.OutlookFolderEntryID, LD.OutlookFolderStoreID " +
                                         " FROM Label_Documents LD left join Label_Master LM on LD.Label_ID =LM.Label_ID " +
