@@ -58,6 +58,7 @@ namespace Taldalin.Tests.LibraryJobs
                 sync.Sync_Descriptors_Generate_XML_On_Desctination(source, dest + "\\", true, true, true);
                 Assert.True(sync.IsTagsFileExist(dest));
                 Assert.Single(Directory.GetFiles(dest, "ORGSync_*.xml"));
+                Assert.ThrowsAny<IOException>(() => sync.Sync_Descriptors_Generate_XML_On_Desctination(source, Path.Combine(TempFolder, "missing") + "\\", true, true, true));
             }
 
             // The copies are read in on the destination's machine, into its own database.
@@ -78,6 +79,52 @@ namespace Taldalin.Tests.LibraryJobs
             Assert.Equal(Path.Combine(dest, "sub", "b.txt"), Path.GetFullPath(comment["Path"].ToString()));
             DataRow bookmark = (DataRow)Assert.Single(Rows("Select Path from Bookmarks_doc").Rows);
             Assert.Equal(Path.Combine(dest, "a.txt"), Path.GetFullPath(bookmark["Path"].ToString()));
+        }
+
+        [Fact]
+        public void A_zipped_descriptor_attaches_its_label_by_name_beside_the_labels_the_file_has()
+        {
+            string source = MakeFolder("Docs", "a.txt");
+            string unzipped = MakeFolder("Unzipped", "a.txt");
+            using (cls_Label labels = new cls_Label())
+            {
+                labels.Label_Master_Insert("Work", 0);
+                int tax = labels.Label_Master_Insert("Tax", 0);
+                labels.Attach_Personal_Label(tax.ToString(), Path.Combine(source, "a.txt"), "1");
+            }
+            using (cls_SyncManager sync = new cls_SyncManager())
+            {
+                sync.Sync_Descriptors_Generate_XML_On_Desctination(source, unzipped + "\\", true, true, true);
+            }
+            // On the receiving machine "Other" has the ID that "Tax" has in the file.
+            DatabaseLayer_SQLite.DatabaseFile = Path.Combine(TempFolder, "Receiver.db");
+            using (cls_Label labels = new cls_Label())
+            {
+                labels.Label_Master_Insert("Tax", 0);
+                labels.Attach_Personal_Label(labels.Label_Master_Insert("Other", 0).ToString(), unzipped + "\\a.txt", "1");
+            }
+            using (cls_SyncManager sync = new cls_SyncManager())
+            {
+                sync.CovertPath_forzip(Directory.GetFiles(unzipped, "ORGSync_*.xml")[0], 0, 0, 1);
+            }
+            Assert.Equal("Other,Tax", string.Join(",", Column(Rows("Select LM.Label_Name from Label_Documents LD join Label_Master LM on LM.Label_ID=LD.Label_ID order by LM.Label_Name"))));
+        }
+
+        [Fact]
+        public void Descriptor_entries_follow_a_renamed_path_and_are_matched_by_file_name()
+        {
+            string xml = Path.Combine(TempFolder, "ORGSync_1.xml");
+            File.WriteAllText(xml, "<NewDataSet><CommentDetails><Path>C:\\R&amp;D\\plan.txt</Path></CommentDetails></NewDataSet>");
+            DataTable details = new DataTable("LabelDetails");
+            details.Columns.Add("Path");
+            details.Rows.Add("C:\\Docs\\plan.txt");
+            details.Rows.Add("C:\\Docs\\old plan.txt");
+            using (cls_SyncManager sync = new cls_SyncManager())
+            {
+                sync.UpdateXML(xml, "Path", "C:\\R&D\\plan.txt", "C:\\R&D\\plan 2.txt");
+                Assert.Contains("<Path>C:\\R&amp;D\\plan 2.txt</Path>", File.ReadAllText(xml));
+                Assert.Equal(1, sync.CheckLabelExistinXML(details, "plan.txt").Count);
+            }
         }
 
         private static string[] Column(DataTable table)

@@ -2302,7 +2302,7 @@ namespace MelriNix.Classes
                 }
                 // Atach labels to merge
                 view2.Table = ds_AcutalData.Tables[2];
-                view2.RowFilter = "Label_ID ='" + label_id + "' and Path='" + destfilename.Replace("'", "''") + "'";
+                view2.RowFilter = "Label_ID ='" + _labelid + "' and Path='" + destfilename.Replace("'", "''") + "'";
                 if (view2.Count == 0)
                 {
                     if (File.Exists(destfilename))
@@ -2332,7 +2332,7 @@ namespace MelriNix.Classes
 
         /// <summary>
         /// Applies the XML descriptors for the file named like destPath to destPath. Rows are
-        /// matched by a SUBSTRING of Path against the file name, not by full path.
+        /// matched by the end of Path (a backslash and the file name), not by full path.
         /// </summary>
         public DataTable Save_Bookmark_Comments_Label_Details(string destPath)
         {
@@ -2353,7 +2353,7 @@ namespace MelriNix.Classes
                 {
                     #region "Filling Bookmark Details"
                     view1.Table = ds_XmlData.Tables["BookmarkDetails"];
-                    view1.RowFilter = " SUBSTRING(Path," + _filename.Length.ToString() + ", LEN(Path) - 1)= '" + (String)_filename.Replace("'", "''") + "'";
+                    view1.RowFilter = " IIF(LEN(Path) > " + _filename.Length.ToString() + ", SUBSTRING(Path, LEN(Path) - " + _filename.Length.ToString() + ", " + (_filename.Length + 1).ToString() + "), '')= '\\" + (String)_filename.Replace("'", "''") + "'";
 
                     if (view1.Count > 0)
                     {
@@ -2382,7 +2382,7 @@ namespace MelriNix.Classes
                         List<MelriNix.Classes.Entity.Doc_Comments> lstcomments_doc = new List<MelriNix.Classes.Entity.Doc_Comments>();
                         #region "Filling comments details"
                         view1.Table = ds_XmlData.Tables["CommentDetails"];
-                        view1.RowFilter = " SUBSTRING(Path," + _filename.Length.ToString() + ", LEN(Path) - 1)= '" + (String)_filename.Replace("'", "''") + "'";
+                        view1.RowFilter = " IIF(LEN(Path) > " + _filename.Length.ToString() + ", SUBSTRING(Path, LEN(Path) - " + _filename.Length.ToString() + ", " + (_filename.Length + 1).ToString() + "), '')= '\\" + (String)_filename.Replace("'", "''") + "'";
                         int pos = 0;
                         pos = 0;
                         for (; pos <= view1.Count - 1; pos++)
@@ -2529,7 +2529,7 @@ namespace MelriNix.Classes
                 }
                 // Atach labels to merge
                 view2.Table = ds_XmlData.Tables["LabelDetails"];
-                view2.RowFilter = "Label_ID ='" + label_id + "' and SUBSTRING(Path," + destfilename.Length.ToString() + ", LEN(Path) - 1)= '" + (String)destfilename.Replace("'", "''") + "'";
+                view2.RowFilter = "Label_ID ='" + label_id + "' and IIF(LEN(Path) > " + destfilename.Length.ToString() + ", SUBSTRING(Path, LEN(Path) - " + destfilename.Length.ToString() + ", " + (destfilename.Length + 1).ToString() + "), '')= '\\" + (String)destfilename.Replace("'", "''") + "'";
                 if (view2.Count == 1)
                 {
                     objLabel.Attach_Personal_Label(_labelid.ToString().Trim(), destpath.Trim(), view2[0][1].ToString().Trim());
@@ -2556,7 +2556,7 @@ namespace MelriNix.Classes
                 if (ds_XmlData.Tables["LabelMaster"] != null && ds_XmlData.Tables["LabelDetails"] != null)
                 {
                     view1.Table = ds_XmlData.Tables["LabelDetails"];
-                    view1.RowFilter = " SUBSTRING(Path," + destfilename.Length.ToString() + ", LEN(Path) - 1)= '" + (String)destfilename.Replace("'", "''") + "'";
+                    view1.RowFilter = " IIF(LEN(Path) > " + destfilename.Length.ToString() + ", SUBSTRING(Path, LEN(Path) - " + destfilename.Length.ToString() + ", " + (destfilename.Length + 1).ToString() + "), '')= '\\" + (String)destfilename.Replace("'", "''") + "'";
                     int pos = 0;
                     pos = 0;
                     for (; pos <= view1.Count - 1; pos++)
@@ -2640,7 +2640,7 @@ namespace MelriNix.Classes
                 if (dt_label != null)
                 {
                     view.Table = dt_label;
-                    view.RowFilter = " SUBSTRING(Path," + path.Length.ToString() + ", LEN(Path) - 1)= '" + path.Replace("'", "''") + "'";
+                    view.RowFilter = " IIF(LEN(Path) > " + path.Length.ToString() + ", SUBSTRING(Path, LEN(Path) - " + path.Length.ToString() + ", " + (path.Length + 1).ToString() + "), '')= '\\" + path.Replace("'", "''") + "'";
                 }
                 return view;
             }
@@ -2668,9 +2668,9 @@ namespace MelriNix.Classes
                 XmlNodeList Values = xdoc.GetElementsByTagName(tagname);
                 for (int intPos = 0; intPos < Values.Count; intPos++)
                 {
-                    if (Values[intPos].InnerXml.Trim() == oldPath.Trim() && Values[intPos].ParentNode.LocalName.Trim() != "DestPath")
+                    if (Values[intPos].InnerText.Trim() == oldPath.Trim() && Values[intPos].ParentNode.LocalName.Trim() != "DestPath")
                     {
-                        Values[intPos].InnerXml = newpath;
+                        Values[intPos].InnerText = newpath;
                     }
                 }
                 xdoc.Save(xmlpath);
@@ -2694,7 +2694,7 @@ namespace MelriNix.Classes
                 XmlNodeList Values = xdoc.GetElementsByTagName(tagname);
                 for (int intPos = 0; intPos < Values.Count; intPos++)
                 {
-                    Values[intPos].InnerXml = newrootpath + Values[intPos].InnerXml.Substring(oldrootpath.Length);
+                    Values[intPos].InnerText = newrootpath + Values[intPos].InnerText.Substring(oldrootpath.Length);
 
                 }
                 xdoc.Save(xmlpath);
@@ -2799,8 +2799,8 @@ namespace MelriNix.Classes
 
         /// <summary>
         /// Imports each ORGSync file in strdestpath against a fresh database snapshot. Errors per
-        /// file are swallowed. ds_SyncDetailspath is reused, so each ReadXml merges into data from
-        /// earlier files.
+        /// file are swallowed. Each file is read into a new ds_SyncDetailspath, so it keeps its own
+        /// root.
         /// </summary>
         public void SyncTags1(string strdestpath, int syncbookmark, int synccomments, int synclabels)
         {
@@ -2826,6 +2826,7 @@ namespace MelriNix.Classes
                                 try
                                 {
                                     ds_SyncDetailspath_Temp = Fill_Comment_Bookmark_Label_Details(ds_SyncDetailspath_Temp);
+                                    ds_SyncDetailspath = new DataSet();
                                     ds_SyncDetailspath.ReadXml(file.FullName);
                                     dtTempView = new DataView();
                                     if (ds_SyncDetailspath != null && ds_SyncDetailspath.Tables["DestPath"] != null)
@@ -2891,6 +2892,7 @@ namespace MelriNix.Classes
                                 try
                                 {
                                     ds_SyncDetailspath_Temp = Fill_Comment_Bookmark_Label_Details(ds_SyncDetailspath_Temp);
+                                    ds_SyncDetailspath = new DataSet();
                                     ds_SyncDetailspath.ReadXml(file.FullName);
                                     dtTempView = new DataView();
                                     if (ds_SyncDetailspath != null && ds_SyncDetailspath.Tables["DestPath"] != null)
@@ -3178,7 +3180,7 @@ namespace MelriNix.Classes
 
                             for (int J = 0; J < sourcepaths.Count; J++)
                             {
-                                if (((string)sourcepaths[J].ParentNode.LocalName.Trim() == "Sourcepath") && ((string)sourcepaths[J].InnerXml.ToString().ToLower() == (string)strsourcepath.ToString().ToLower()))
+                                if (((string)sourcepaths[J].ParentNode.LocalName.Trim() == "Sourcepath") && ((string)sourcepaths[J].InnerText.ToString().ToLower() == (string)strsourcepath.ToString().ToLower()))
                                 {
                                     if (dtRenameMoveFile.Rows.Count > 0)
                                     {
@@ -3249,7 +3251,7 @@ namespace MelriNix.Classes
                                         // Both sides get a trailing backslash, are normalised with
                                         // GetFullPath and are lower-cased, so "C:\Data" and
                                         // "c:\data\" count as the same source.
-                                        if (((string)sourcepaths[J].ParentNode.LocalName.Trim() == "Sourcepath") && (System.IO.Path.GetFullPath((string)sourcepaths[J].InnerXml.ToString() + "\\").ToLower() == System.IO.Path.GetFullPath((string)strsourcepath.ToString() + "\\").ToLower()))
+                                        if (((string)sourcepaths[J].ParentNode.LocalName.Trim() == "Sourcepath") && (System.IO.Path.GetFullPath((string)sourcepaths[J].InnerText.ToString() + "\\").ToLower() == System.IO.Path.GetFullPath((string)strsourcepath.ToString() + "\\").ToLower()))
                                         {
                                             System.IO.File.Delete(file.FullName);
                                             // strdestpath is concatenated without a separator, so
@@ -3289,9 +3291,9 @@ namespace MelriNix.Classes
                 }
                 return;
             }
-            catch
+            catch (Exception err)
             {
-
+                throw err;
             }
             finally
             {
