@@ -143,7 +143,7 @@ namespace Taldalin
 										}
 										if (dataView.Count > 0)
 										{
-											this.ds_Comment_Label.Tables[0].Rows.Remove(dataView.Table.Rows[0]);
+											this.ds_Comment_Label.Tables[0].Rows.Remove(dataView[0].Row);
 										}
 									}
 								}
@@ -156,11 +156,9 @@ namespace Taldalin
 									for (int j = 0; j <= array2.Length - 1; j++)
 									{
 										this.intsearchcounter++;
-										// Each keyword is used as a regular expression,
-										// case-insensitive, against Body followed by Subject, so
-										// regex metacharacters in a keyword keep their regex
-										// meaning.
-										if (Regex.IsMatch(mailItem.Body + mailItem.Subject, array2[j], RegexOptions.IgnoreCase))
+										// Each keyword is matched as plain text,
+										// case-insensitive, against Body followed by Subject.
+										if (Regex.IsMatch(mailItem.Body + mailItem.Subject, Regex.Escape(array2[j]), RegexOptions.IgnoreCase))
 										{
 											this.intresultcounter++;
 										}
@@ -531,8 +529,8 @@ namespace Taldalin
 		}
 
 		/// <summary>
-		/// Total bytes of all files below d, recursively. Any inaccessible subfolder throws out of
-		/// the whole call.
+		/// Total bytes of all files below d, recursively. A subfolder that can't be read counts as
+		/// 0 bytes.
 		/// </summary>
 		public static long DirSize(DirectoryInfo d)
 		{
@@ -547,7 +545,13 @@ namespace Taldalin
 			for (int i = 0; i < directories.Length; i++)
 			{
 				DirectoryInfo d2 = directories[i];
-				num += readfiles_2.DirSize(d2);
+				try
+				{
+					num += readfiles_2.DirSize(d2);
+				}
+				catch (UnauthorizedAccessException)
+				{
+				}
 			}
 			return num;
 		}

@@ -1348,11 +1348,9 @@ public partial class readfiles_2 : System.Windows.Forms.Form
                                                             for (int i = 0; i <= tokens.Length - 1; i++)
                                                             {
                                                                 iTotCriteria++;
-                                                                // Tokens are used as regular expressions with case
-                                                                // ignored. Characters such as "." or "(" act as
-                                                                // pattern syntax, and an invalid pattern throws,
-                                                                // which drops the mail through the catch.
-                                                                if (System.Text.RegularExpressions.Regex.IsMatch(oMailItem.Subject, tokens[i], System.Text.RegularExpressions.RegexOptions.IgnoreCase))
+                                                                // Tokens are matched as plain text with case
+                                                                // ignored; "." or "(" stand for themselves.
+                                                                if (System.Text.RegularExpressions.Regex.IsMatch(oMailItem.Subject, System.Text.RegularExpressions.Regex.Escape(tokens[i]), System.Text.RegularExpressions.RegexOptions.IgnoreCase))
                                                                 {
                                                                     iCountCriteria++;
                                                                     if (KeywordOR)
@@ -1390,7 +1388,7 @@ public partial class readfiles_2 : System.Windows.Forms.Form
                                                             iTotCriteria++;
                                                             for (int i = 0; i <= tokens.Length - 1; i++)
                                                             {
-                                                                if (System.Text.RegularExpressions.Regex.IsMatch(oMailItem.Body, tokens[i], System.Text.RegularExpressions.RegexOptions.IgnoreCase))
+                                                                if (System.Text.RegularExpressions.Regex.IsMatch(oMailItem.Body, System.Text.RegularExpressions.Regex.Escape(tokens[i]), System.Text.RegularExpressions.RegexOptions.IgnoreCase))
                                                                 {
                                                                     iCountCriteria++;
                                                                     if (KeywordOR)
@@ -1429,7 +1427,7 @@ public partial class readfiles_2 : System.Windows.Forms.Form
                                                         iTotCriteria++;
                                                         for (int i = 0; i <= tokens.Length - 1; i++)
                                                         {
-                                                            if (System.Text.RegularExpressions.Regex.IsMatch(oMailItem.Subject, tokens[i], System.Text.RegularExpressions.RegexOptions.IgnoreCase))
+                                                            if (System.Text.RegularExpressions.Regex.IsMatch(oMailItem.Subject, System.Text.RegularExpressions.Regex.Escape(tokens[i]), System.Text.RegularExpressions.RegexOptions.IgnoreCase))
                                                             {
                                                                 iCountCriteria++;
                                                                 if (KeywordOR)
@@ -1466,7 +1464,7 @@ public partial class readfiles_2 : System.Windows.Forms.Form
                                                         iTotCriteria++;
                                                         for (int i = 0; i <= tokens.Length - 1; i++)
                                                         {
-                                                            if (System.Text.RegularExpressions.Regex.IsMatch(oMailItem.Body, tokens[i], System.Text.RegularExpressions.RegexOptions.IgnoreCase))
+                                                            if (System.Text.RegularExpressions.Regex.IsMatch(oMailItem.Body, System.Text.RegularExpressions.Regex.Escape(tokens[i]), System.Text.RegularExpressions.RegexOptions.IgnoreCase))
                                                             {
                                                                 iCountCriteria++;
                                                                 if (KeywordOR)
@@ -1504,7 +1502,7 @@ public partial class readfiles_2 : System.Windows.Forms.Form
                                                         for (int i = 0; i <= tokens.Length - 1; i++)
                                                         {
                                                             iTotCriteria++;
-                                                            if (System.Text.RegularExpressions.Regex.IsMatch(oMailItem.Subject, tokens[i], System.Text.RegularExpressions.RegexOptions.IgnoreCase))
+                                                            if (System.Text.RegularExpressions.Regex.IsMatch(oMailItem.Subject, System.Text.RegularExpressions.Regex.Escape(tokens[i]), System.Text.RegularExpressions.RegexOptions.IgnoreCase))
                                                             {
                                                                 iCountCriteria++;
                                                                 if (KeywordOR)
@@ -1540,7 +1538,7 @@ public partial class readfiles_2 : System.Windows.Forms.Form
                                                         for (int i = 0; i <= tokens.Length - 1; i++)
                                                         {
                                                             iTotCriteria++;
-                                                            if (System.Text.RegularExpressions.Regex.IsMatch(oMailItem.Body, tokens[i], System.Text.RegularExpressions.RegexOptions.IgnoreCase))
+                                                            if (System.Text.RegularExpressions.Regex.IsMatch(oMailItem.Body, System.Text.RegularExpressions.Regex.Escape(tokens[i]), System.Text.RegularExpressions.RegexOptions.IgnoreCase))
                                                             {
                                                                 iCountCriteria++;
                                                                 if (KeywordOR)
@@ -1574,7 +1572,7 @@ public partial class readfiles_2 : System.Windows.Forms.Form
                                                     for (int i = 0; i <= tokens.Length - 1; i++)
                                                     {
                                                         iTotCriteria++;
-                                                        if (System.Text.RegularExpressions.Regex.IsMatch(oMailItem.Subject, tokens[i], System.Text.RegularExpressions.RegexOptions.IgnoreCase))
+                                                        if (System.Text.RegularExpressions.Regex.IsMatch(oMailItem.Subject, System.Text.RegularExpressions.Regex.Escape(tokens[i]), System.Text.RegularExpressions.RegexOptions.IgnoreCase))
                                                         {
                                                             iCountCriteria++;
                                                             if (KeywordOR)
@@ -1606,7 +1604,7 @@ public partial class readfiles_2 : System.Windows.Forms.Form
                                                     for (int i = 0; i <= tokens.Length - 1; i++)
                                                     {
                                                         iTotCriteria++;
-                                                        if (System.Text.RegularExpressions.Regex.IsMatch(oMailItem.Body, tokens[i], System.Text.RegularExpressions.RegexOptions.IgnoreCase))
+                                                        if (System.Text.RegularExpressions.Regex.IsMatch(oMailItem.Body, System.Text.RegularExpressions.Regex.Escape(tokens[i]), System.Text.RegularExpressions.RegexOptions.IgnoreCase))
                                                         {
                                                             iCountCriteria++;
                                                             if (KeywordOR)
@@ -1648,7 +1646,7 @@ public partial class readfiles_2 : System.Windows.Forms.Form
                                                         // part is treated as empty by the string
                                                         // concatenation, so a missing subject or body does
                                                         // not throw here.
-                                                        if (System.Text.RegularExpressions.Regex.IsMatch(oMailItem.Body + oMailItem.Subject, tokens[i], System.Text.RegularExpressions.RegexOptions.IgnoreCase))
+                                                        if (System.Text.RegularExpressions.Regex.IsMatch(oMailItem.Body + oMailItem.Subject, System.Text.RegularExpressions.Regex.Escape(tokens[i]), System.Text.RegularExpressions.RegexOptions.IgnoreCase))
                                                         {
                                                             iCountCriteria++;
                                                             if (KeywordOR)

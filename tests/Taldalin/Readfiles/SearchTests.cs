@@ -178,6 +178,9 @@ namespace Taldalin.Tests.Readfiles
             Outlook.MailItem big = (Outlook.MailItem)inbox.Items.Add(Outlook.OlItemType.olMailItem);
             big.Subject = "Big budget";
             big.Body = "budget " + new string('x', 600 * 1024);
+            Outlook.MailItem cpp = (Outlook.MailItem)inbox.Items.Add(Outlook.OlItemType.olMailItem);
+            cpp.Subject = "Notes";
+            cpp.Body = "learn C++ fast";
             Open();
             Control<CheckBox>("chkOutlook").Checked = true;
             Pump();
@@ -194,6 +197,22 @@ namespace Taldalin.Tests.Readfiles
             Control<RadioButton>("radiomorethan1mb").Checked = true;
             Click("cmdListFilesInFolder_Click");
             Assert.Equal(new[] { "Big budget" }, Listed().ToArray());
+
+            Control<RadioButton>("radioAnySize").Checked = true;
+            Control<TextBox>("txtKeyword").Text = "c++";
+            Click("cmdListFilesInFolder_Click");
+            Assert.Equal(new[] { "Notes" }, Listed().ToArray());
+
+            // A commented mail of the ticked folder is listed once, beside the commented file.
+            string plan = MakeFile("plan.txt", "plan");
+            using (cls_Label labels = new cls_Label())
+            {
+                labels.Attach_Personal_Comments(new ArrayList { plan + "|1", hit.EntryID + "|3|" + inbox.EntryID + "|" + inbox.StoreID }, "budget check");
+            }
+            Control<TextBox>("txtKeyword").Text = "budget";
+            Control<CheckBox>("chkSearchInComments").Checked = true;
+            Click("cmdListFilesInFolder_Click");
+            Assert.Equal(new[] { plan, "Big budget", "Old budget", "Quarterly figures" }, Listed().OrderBy(n => n).ToArray());
         }
 
         [Fact]
