@@ -111,6 +111,35 @@ namespace Taldalin.Tests.LibraryJobs
         }
 
         [Fact]
+        public void Descriptor_files_from_two_roots_in_one_folder_each_keep_their_own_root()
+        {
+            string first = MakeFolder("Docs1", "a.txt");
+            string second = MakeFolder("Docs2", "b.txt");
+            string elsewhere = MakeFolder("Elsewhere");
+            string copy = MakeFolder("Copy", "a.txt", "b.txt");
+            using (cls_Label labels = new cls_Label())
+            {
+                labels.Attach_Personal_Comments("one", Path.Combine(first, "a.txt"), "1");
+                labels.Attach_Personal_Comments("two", Path.Combine(second, "b.txt"), "1");
+            }
+            using (cls_SyncManager sync = new cls_SyncManager())
+            {
+                sync.Sync_Descriptors_Generate_XML_On_Desctination(first, elsewhere + "/", true, true, true);
+                File.Move(Directory.GetFiles(elsewhere, "ORGSync_*.xml")[0], Path.Combine(copy, "ORGSync_first.xml"));
+                sync.Sync_Descriptors_Generate_XML_On_Desctination(second, copy + "/", true, true, true);
+            }
+            DatabaseLayer_SQLite.DatabaseFile = Path.Combine(TempFolder, "Receiver.db");
+            using (cls_SyncManager sync = new cls_SyncManager())
+            {
+                sync.SyncTags1(copy, 0, 1, 0);
+            }
+            DataTable comments = Rows("Select Comments, Path from Doc_Comments order by Comments");
+            Assert.Equal("one,two", string.Join(",", Column(comments)));
+            Assert.Equal(Path.Combine(copy, "a.txt"), Path.GetFullPath(comments.Rows[0]["Path"].ToString()));
+            Assert.Equal(Path.Combine(copy, "b.txt"), Path.GetFullPath(comments.Rows[1]["Path"].ToString()));
+        }
+
+        [Fact]
         public void Descriptor_entries_follow_a_renamed_path_and_are_matched_by_file_name()
         {
             string xml = Path.Combine(TempFolder, "ORGSync_1.xml");
