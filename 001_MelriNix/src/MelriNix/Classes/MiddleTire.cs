@@ -360,13 +360,14 @@ namespace MelriNix.Classes
         {
 
             FileInfo fi = new FileInfo(strSourcepath);
+            string strTargetPath = strDestinationPath + "\\" + System.IO.Path.GetFileName(strSourcepath);
             try
             {
-                if (overwrite && File.Exists(strDestinationPath + "\\" + System.IO.Path.GetFileName(strSourcepath)))
+                if (overwrite && File.Exists(strTargetPath))
                 {
-                    File.Delete(strDestinationPath + "\\" + System.IO.Path.GetFileName(strSourcepath));
+                    File.Delete(strTargetPath);
                 }
-                fi.MoveTo(strDestinationPath + "\\" + System.IO.Path.GetFileName(strSourcepath));
+                fi.MoveTo(strTargetPath);
 
             }
             catch (Exception ex)
