@@ -2353,7 +2353,7 @@ namespace MelriNix.Classes
                 {
                     #region "Filling Bookmark Details"
                     view1.Table = ds_XmlData.Tables["BookmarkDetails"];
-                    view1.RowFilter = " IIF(LEN(Path) > " + _filename.Length.ToString() + ", SUBSTRING(Path, LEN(Path) - " + _filename.Length.ToString() + ", " + (_filename.Length + 1).ToString() + "), '')= '\\" + (String)_filename.Replace("'", "''") + "'";
+                    view1.RowFilter = FileName_Filter(_filename);
 
                     if (view1.Count > 0)
                     {
@@ -2382,7 +2382,7 @@ namespace MelriNix.Classes
                         List<MelriNix.Classes.Entity.Doc_Comments> lstcomments_doc = new List<MelriNix.Classes.Entity.Doc_Comments>();
                         #region "Filling comments details"
                         view1.Table = ds_XmlData.Tables["CommentDetails"];
-                        view1.RowFilter = " IIF(LEN(Path) > " + _filename.Length.ToString() + ", SUBSTRING(Path, LEN(Path) - " + _filename.Length.ToString() + ", " + (_filename.Length + 1).ToString() + "), '')= '\\" + (String)_filename.Replace("'", "''") + "'";
+                        view1.RowFilter = FileName_Filter(_filename);
                         int pos = 0;
                         pos = 0;
                         for (; pos <= view1.Count - 1; pos++)
@@ -2529,7 +2529,7 @@ namespace MelriNix.Classes
                 }
                 // Atach labels to merge
                 view2.Table = ds_XmlData.Tables["LabelDetails"];
-                view2.RowFilter = "Label_ID ='" + label_id + "' and IIF(LEN(Path) > " + destfilename.Length.ToString() + ", SUBSTRING(Path, LEN(Path) - " + destfilename.Length.ToString() + ", " + (destfilename.Length + 1).ToString() + "), '')= '\\" + (String)destfilename.Replace("'", "''") + "'";
+                view2.RowFilter = "Label_ID ='" + label_id + "' and " + FileName_Filter(destfilename);
                 if (view2.Count == 1)
                 {
                     objLabel.Attach_Personal_Label(_labelid.ToString().Trim(), destpath.Trim(), view2[0][1].ToString().Trim());
@@ -2556,7 +2556,7 @@ namespace MelriNix.Classes
                 if (ds_XmlData.Tables["LabelMaster"] != null && ds_XmlData.Tables["LabelDetails"] != null)
                 {
                     view1.Table = ds_XmlData.Tables["LabelDetails"];
-                    view1.RowFilter = " IIF(LEN(Path) > " + destfilename.Length.ToString() + ", SUBSTRING(Path, LEN(Path) - " + destfilename.Length.ToString() + ", " + (destfilename.Length + 1).ToString() + "), '')= '\\" + (String)destfilename.Replace("'", "''") + "'";
+                    view1.RowFilter = FileName_Filter(destfilename);
                     int pos = 0;
                     pos = 0;
                     for (; pos <= view1.Count - 1; pos++)
@@ -2632,6 +2632,15 @@ namespace MelriNix.Classes
             }
         }
 
+        /// <summary>
+        /// RowFilter that keeps the rows whose Path ends with a backslash and filename. Paths no
+        /// longer than the name give "" and so never match.
+        /// </summary>
+        private static string FileName_Filter(string filename)
+        {
+            return "IIF(LEN(Path) > " + filename.Length.ToString() + ", SUBSTRING(Path, LEN(Path) - " + filename.Length.ToString() + ", " + (filename.Length + 1).ToString() + "), '')= '\\" + filename.Replace("'", "''") + "'";
+        }
+
         public DataView CheckLabelExistinXML(System.Data.DataTable dt_label, string path)
         {
             DataView view = new DataView();
@@ -2640,7 +2649,7 @@ namespace MelriNix.Classes
                 if (dt_label != null)
                 {
                     view.Table = dt_label;
-                    view.RowFilter = " IIF(LEN(Path) > " + path.Length.ToString() + ", SUBSTRING(Path, LEN(Path) - " + path.Length.ToString() + ", " + (path.Length + 1).ToString() + "), '')= '\\" + path.Replace("'", "''") + "'";
+                    view.RowFilter = FileName_Filter(path);
                 }
                 return view;
             }
